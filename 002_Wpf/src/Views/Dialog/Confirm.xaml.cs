@@ -1,0 +1,19 @@
+using MahApps.Metro.SimpleChildWindow;
+using Wpf.ViewModels;
+
+namespace Wpf.Views.Dialog
+{
+    /// <summary>
+    /// Interaction logic for Confirm.xaml
+    /// </summary>
+    public partial class Confirm : ChildWindow
+    {
+        /// <summary>
+        /// Only loads the XAML for this child window.
+        /// </summary>
+        public Confirm()
+        {
+            InitializeComponent();
+        }
+    }
+}

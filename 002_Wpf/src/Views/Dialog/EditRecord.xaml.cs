@@ -1,0 +1,20 @@
+using System.Data.Common;
+using System.Windows;
+using System.Windows.Controls;
+using DatabaseLibrary.Manager;
+using LorsaRix.Common;
+using LorsaRix.Common.Core;
+
+namespace Wpf.Views.Dialog
+{
+    /// <summary>
+    /// Interaction logic for EditRecord.xaml
+    /// </summary>
+    public partial class EditRecord
+    {
+        public EditRecord()
+        {
+            InitializeComponent();
+        }
+    }
+}

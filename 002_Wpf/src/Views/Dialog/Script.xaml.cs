@@ -1,0 +1,21 @@
+using System.Data.Common;
+using System.Data.SqlClient;
+using System.Windows;
+using System.Windows.Controls;
+using DatabaseLibrary.Manager;
+using LorsaRix.Common;
+using LorsaRix.Common.Core;
+
+namespace Wpf.Views.Dialog
+{
+    /// <summary>
+    /// Interaction logic for Script.xaml
+    /// </summary>
+    public partial class Script
+    {
+        public Script()
+        {
+            InitializeComponent();
+        }
+    }
+}
