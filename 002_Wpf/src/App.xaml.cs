@@ -42,6 +42,9 @@ namespace Wpf
 
         public App()
         {
+            // XLS files need the code-page encodings, which .NET does not register by itself.
+            System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
+
             // Only the first line of the settings file is read, so the saved connection must be
             // serialised as a single JSON line.
             if (File.Exists(FileSettings))
@@ -88,7 +91,7 @@ namespace Wpf
         /// </summary>
         private async void RelaunchJson(DrawData DrawSelected)
         {
-            string file = Path.Combine(Wpf.Helper.Env.CurrentPath, Wpf.Helper.Env.FolderSrource + "\\" + DrawSelected.FileSourceName);
+            string file = DrawSelected.FileSourceName = Path.Combine(Wpf.Helper.Env.CurrentPath, Wpf.Helper.Env.FolderSrource + "\\" + DrawSelected.FileSourceName);
 
             if (File.Exists(file))
             {
@@ -187,26 +190,7 @@ namespace Wpf
                         var drawRows = DrawData.Read(string.Format("where DrawId = {0}", Convert.ToInt32(_params["i"])));
                         if (drawRows.Rows.Count > 0)
                         {
-                            DrawData dr = new DrawData(drawRows.Rows[0]);
-                            var FileSource = Path.Combine(Wpf.Helper.Env.CurrentPath, Wpf.Helper.Env.FolderSrource + "\\" + dr.FileSourceName);
-                            var fileExtension = Path.GetExtension(FileSource).ToUpper();
-                            // The extension picks the importer; anything that is not XML, XLS,
-                            // XLSX or JSON is treated as delimited text.
-                            if (fileExtension.Equals(string.Format(".{0}", FileType.XML)))
-                            {
-                                RelaunchXml(dr);
-                            }
-                            else if (fileExtension.Equals(string.Format(".{0}", FileType.XLS))
-                                || fileExtension.Equals(string.Format(".{0}", FileType.XLSX)))
-                            {
-                                RelaunchExcel(dr);
-                            }
-                            else if (fileExtension.Equals(string.Format(".{0}", FileType.JSON)))
-                            {
-                                RelaunchJson(dr);
-                            }
-                            else
-                                OnRelaunchHandler(dr);
+                            Relaunch(new DrawData(drawRows.Rows[0]));
                         }
                         else
                         {
@@ -223,11 +207,38 @@ namespace Wpf
         }
 
         /// <summary>
+        /// Re-imports a saved import from its file in the source folder; the outcome goes to the
+        /// relaunch message. The import list relaunches through here too.
+        /// </summary>
+        public void Relaunch(DrawData dr)
+        {
+            var FileSource = Path.Combine(Wpf.Helper.Env.CurrentPath, Wpf.Helper.Env.FolderSrource + "\\" + dr.FileSourceName);
+            var fileExtension = Path.GetExtension(FileSource).ToUpper();
+            // The extension picks the importer; anything that is not XML, XLS,
+            // XLSX or JSON is treated as delimited text.
+            if (fileExtension.Equals(string.Format(".{0}", FileType.XML)))
+            {
+                RelaunchXml(dr);
+            }
+            else if (fileExtension.Equals(string.Format(".{0}", FileType.XLS))
+                || fileExtension.Equals(string.Format(".{0}", FileType.XLSX)))
+            {
+                RelaunchExcel(dr);
+            }
+            else if (fileExtension.Equals(string.Format(".{0}", FileType.JSON)))
+            {
+                RelaunchJson(dr);
+            }
+            else
+                OnRelaunchHandler(dr);
+        }
+
+        /// <summary>
         /// Re-imports a delimited text file with its saved delimiter settings.
         /// </summary>
         private async void OnRelaunchHandler(DrawData DrawSelected)
         {
-            string file = Path.Combine(Wpf.Helper.Env.CurrentPath, Wpf.Helper.Env.FolderSrource + "\\" + DrawSelected.FileSourceName);
+            string file = DrawSelected.FileSourceName = Path.Combine(Wpf.Helper.Env.CurrentPath, Wpf.Helper.Env.FolderSrource + "\\" + DrawSelected.FileSourceName);
             // A tab maps to slot 4 of the delimiter list. A delimiter missing from the list gives
             // -1 and is detected from the file instead.
             int ind = DrawSelected.Delimiter.Equals(Wpf.Helper.Env.tab) ? 4 : Wpf.Helper.Env.StrDelimiters.FindIndex(s => s == DrawSelected.Delimiter);
@@ -283,7 +294,7 @@ namespace Wpf
 
         private async void RelaunchXml(DrawData DrawSelected)
         {
-            string file = Path.Combine(Wpf.Helper.Env.CurrentPath, Wpf.Helper.Env.FolderSrource + "\\" + DrawSelected.FileSourceName);
+            string file = DrawSelected.FileSourceName = Path.Combine(Wpf.Helper.Env.CurrentPath, Wpf.Helper.Env.FolderSrource + "\\" + DrawSelected.FileSourceName);
             if (File.Exists(file))
             {
                 try

@@ -41,3 +41,16 @@ namespace Wpf.Core
         }
     }
 }
+
+namespace Wpf.Core
+{
+    /// <summary>
+    /// A command whose parameter is not typed.
+    /// </summary>
+    public class RelayCommand : RelayCommand<object>
+    {
+        public RelayCommand(Action<object> action) : base(action)
+        {
+        }
+    }
+}

@@ -23,7 +23,7 @@ using Wpf.Models;
 using Wpf.ViewModels;
 
 using static DatabaseLibrary.Database;
-using static Env;
+using static Wpf.Helper.Env;
 
 namespace Wpf.Helper
 {
@@ -445,7 +445,7 @@ namespace Wpf.Helper
 					return DateTime.TryParseExact(i.Replace("-", "/"), DateFormats, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime maxDate) ? string.Format("'{0}/{1}/{2}'", maxDate.Year, maxDate.Month, maxDate.Day) : "'" + i.Replace("'", "''") + "'";
 				case SQLType.datetime:
 					i = string.IsNullOrEmpty(i) ? DateTime.Now.ToString() : i;
-					return DateTime.TryParse(i.Replace("-", "/"), out DateTime maxDateTime) ? (i.Contains("AM") || i.Contains("PM")) ? string.Format("'{0:yyyy-MM-dd hh:mm:ss tt}'", maxDateTime) : string.Format("'{0:yyyy-MM-dd hh:mm:ss}'", maxDateTime) : "'" + i.Replace("'", "''") + "'";
+					return DateTime.TryParse(i.Replace("-", "/"), out DateTime maxDateTime) ? (i.Contains("AM") || i.Contains("PM")) ? string.Format("'{0:yyyy-MM-dd hh:mm:ss tt}'", maxDateTime) : string.Format("'{0:yyyy-MM-dd HH:mm:ss}'", maxDateTime) : "'" + i.Replace("'", "''") + "'";
 				case SQLType.smallint:
 					i = string.IsNullOrEmpty(i) ? "0" : i;
 					return short.TryParse(i, out short maxSmallInt) ? string.Format("{0}", maxSmallInt) : SqlLiteral(i);
@@ -467,7 +467,7 @@ namespace Wpf.Helper
 					return TimeSpan.TryParse(i, out TimeSpan maxTime) ? string.Format("'{0}'", maxTime) : "'" + i.Replace("'", "''") + "'";
 				case SQLType.uniqueidentifier:
 					i = string.IsNullOrEmpty(i) ? Guid.NewGuid().ToString() : i;
-					return Guid.TryParse(i, out Guid maxGuid) ? string.Format("{0}", maxGuid) : SqlLiteral(i);
+					return Guid.TryParse(i, out Guid maxGuid) ? string.Format("'{0}'", maxGuid) : SqlLiteral(i);
 				case SQLType.tinyint:
 					i = string.IsNullOrEmpty(i) ? "0" : i;
 					return byte.TryParse(i, out byte maxTinyInt) ? string.Format("{0}", maxTinyInt) : SqlLiteral(i);
@@ -535,7 +535,7 @@ namespace Wpf.Helper
 							else if (options["Option"] == "Node")
 							{
 								XmlElement wrapper = xDoc.CreateElement(options["NodeName"]);
-								wrapper.InnerXml = reader.ReadInnerXml();
+								using (XmlReader inner = reader.ReadSubtree()) { inner.MoveToContent(); wrapper.InnerXml = inner.ReadInnerXml(); }
 								int x1 = 0;
 								tmp.Clear();
 								foreach (XmlNode xNode in wrapper.ChildNodes)
@@ -552,7 +552,7 @@ namespace Wpf.Helper
 							else if (options["Option"] == "Row")
 							{
 								XmlElement wrapper = xDoc.CreateElement(options["NodeName"]);
-								wrapper.InnerXml = reader.ReadInnerXml();
+								using (XmlReader inner = reader.ReadSubtree()) { inner.MoveToContent(); wrapper.InnerXml = inner.ReadInnerXml(); }
 								foreach (XmlNode node in wrapper.ChildNodes)
 								{
 									if (node.NodeType != XmlNodeType.Element)
@@ -671,7 +671,7 @@ namespace Wpf.Helper
 						break;
 					case SQLType.uniqueidentifier:
 						value = string.IsNullOrEmpty(value) ? Guid.NewGuid().ToString() : value;
-						b = Guid.TryParse(value, out Guid maxGuid) ? string.Format("{0}", maxGuid) : SqlLiteral(value);
+						b = Guid.TryParse(value, out Guid maxGuid) ? string.Format("'{0}'", maxGuid) : SqlLiteral(value);
 						break;
 					case SQLType.tinyint:
 						value = string.IsNullOrEmpty(value) ? "0" : value;

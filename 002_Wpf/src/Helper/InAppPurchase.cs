@@ -2,8 +2,6 @@ using Windows.Services.Store;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using Windows.Foundation;
-using Windows.Foundation.Collections;
 
 namespace Wpf.Helper
 {

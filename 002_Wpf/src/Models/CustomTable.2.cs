@@ -1,11 +1,30 @@
 using Wpf.Core;
 using DatabaseLibrary;
+using System;
 using System.Collections.Generic;
+using System.Data;
 
 namespace Wpf.Models
 {
     public partial class CustomTable : ObservableObject
     {
+        public CustomTable()
+        {
+        }
+
+        /// <summary>
+        /// One row of an imported table: Id, then its first length columns as ColName1..ColNameN
+        /// (at most the fifty that the class holds).
+        /// </summary>
+        public CustomTable(DataRow dr, int length)
+        {
+            Id = Convert.ToInt32(dr["Id"]);
+            for (int i = 1; i <= length && i <= 50; i++)
+            {
+                GetType().GetProperty("ColName" + i).SetValue(this, dr[i].ToString());
+            }
+        }
+
         public static int DuplicateRow(int rowId, string tblName, List<string> lstCols)
         {
             string x = string.Format("SET IDENTITY_INSERT {0} ON; " +

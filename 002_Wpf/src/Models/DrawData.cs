@@ -9,6 +9,10 @@ namespace Wpf.Models
     public class DrawData
     {
         public static readonly string TblName = "DrawData";
+        /// <summary>
+        /// Columns of the log table, made through Database.CreateTable when it is missing.
+        /// </summary>
+        public static readonly string Structure = "DrawId INT PRIMARY KEY IDENTITY(1, 1), FileSourceName nvarchar(max), TableName nvarchar(max), HeaderColumn bit, Delimiter nvarchar(max), CreateAt datetime, ColsAndDataType nvarchar(max)";
         public int No { get; set; }
         public int DrawId { get; set; }
         public string FileSourceName { get; set; }

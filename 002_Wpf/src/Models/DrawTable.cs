@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using DatabaseLibrary;
-using Wpf.Helper.Env;
+using static Wpf.Helper.Env;
 
 namespace Wpf.Models
 {

@@ -1,4 +1,3 @@
-using LorsaRix.Common_WPF.UserProfile.Support.Common;
 using MahApps.Metro.SimpleChildWindow;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;

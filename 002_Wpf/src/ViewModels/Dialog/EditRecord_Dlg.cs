@@ -5,7 +5,6 @@ using System.Collections.ObjectModel;
 using System.Globalization;
 using System.Linq;
 using System.Windows;
-using static DatabaseLibrary.Helper;
 
 namespace Wpf.ViewModels.Dialog
 {
@@ -2619,7 +2618,7 @@ namespace Wpf.ViewModels.Dialog
                             }
                             else
                             {
-                                datetimeVal = string.Format($"'{d2:yyyy-MM-dd hh:mm:ss}'");
+                                datetimeVal = string.Format($"'{d2:yyyy-MM-dd HH:mm:ss}'");
                             }
                         }
 

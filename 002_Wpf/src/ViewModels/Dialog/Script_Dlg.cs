@@ -3,7 +3,7 @@ using System.Reflection;
 using System.Windows;
 using Wpf.Core;
 using Wpf.Models;
-using Wpf.Helper.Env;
+using static Wpf.Helper.Env;
 using MahApps.Metro.SimpleChildWindow;
 
 namespace Wpf.ViewModels.Dialog

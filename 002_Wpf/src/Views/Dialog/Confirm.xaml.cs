@@ -1,5 +1,6 @@
 using MahApps.Metro.SimpleChildWindow;
 using Wpf.ViewModels;
+using Wpf.ViewModels.Dialog;
 
 namespace Wpf.Views.Dialog
 {
@@ -14,6 +15,7 @@ namespace Wpf.Views.Dialog
         public Confirm()
         {
             InitializeComponent();
+            Loaded += (s, e) => ((Confirm_Dl)DataContext).FormLoaded.Execute(null);
         }
     }
 }

@@ -1,9 +1,7 @@
 using System.Data.Common;
 using System.Windows;
 using System.Windows.Controls;
-using DatabaseLibrary.Manager;
 using LorsaRix.Common;
-using LorsaRix.Common.Core;
 
 namespace Wpf.Views.Dialog
 {

@@ -1,10 +1,5 @@
 using System.Windows;
-using DatabaseLibrary.Manager;
-using DatabaseLibrary.Query;
 using LorsaRix.Common;
-using LorsaRix.Common.Core;
-using LorsaRix.Common.Debug;
-using Wpf.Notification;
 
 namespace Wpf.Views.Dialog
 {

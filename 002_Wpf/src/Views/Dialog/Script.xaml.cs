@@ -2,9 +2,7 @@ using System.Data.Common;
 using System.Data.SqlClient;
 using System.Windows;
 using System.Windows.Controls;
-using DatabaseLibrary.Manager;
 using LorsaRix.Common;
-using LorsaRix.Common.Core;
 
 namespace Wpf.Views.Dialog
 {

@@ -1,6 +1,6 @@
 using System.Data.Common;
 using System.Windows;
-using Wpf.Notification;
+using Wpf.ViewModels.Dialog;
 
 namespace Wpf.Views.Dialog
 {
@@ -12,6 +12,7 @@ namespace Wpf.Views.Dialog
         public ViewData()
         {
             InitializeComponent();
+            Loaded += (s, e) => ((ViewData_Dlg)DataContext).FormLoaded.Execute(null);
         }
     }
 }
