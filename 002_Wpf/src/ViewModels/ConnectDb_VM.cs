@@ -34,14 +34,12 @@ namespace Wpf.ViewModels
         private string _userName;
         private string _userPassword;
         private string _message = string.Empty;
-        private bool _isConnected;
 
         public string ServerName { get => _serverName; set { _serverName = value; OnPropertyChanged(); } }
         public string DatabaseName { get => _databaseName; set { _databaseName = value; OnPropertyChanged(); } }
         public string UserName { get => _userName; set { _userName = value; OnPropertyChanged(); } }
         public string UserPassword { get => _userPassword; set { _userPassword = value; OnPropertyChanged(); } }
         public string Message { get => _message; set { _message = value; OnPropertyChanged(); } }
-        public bool IsConnected { get => _isConnected; set { _isConnected = value; OnPropertyChanged(); } }
         public RelayCommand ConnectCmd { get; private set; }
 
         public ConnectDb_VM()
@@ -52,7 +50,6 @@ namespace Wpf.ViewModels
             DatabaseName = App.DB.DatabaseName;
             UserName = App.DB.UserName;
             UserPassword = App.DB.UserPass;
-            IsConnected = Database.IsOpenConn();
         }
 
         /// <summary>
@@ -84,12 +81,10 @@ namespace Wpf.ViewModels
             }
             catch (Exception ex)
             {
-                IsConnected = false;
                 Message = ex.Message;
                 return;
             }
             App.DB = db;
-            IsConnected = true;
 
             string result = Database.CreateTable(DrawData.TblName, DrawData.Structure);
             if (string.IsNullOrEmpty(result))

@@ -125,6 +125,7 @@ namespace Wpf.ViewModels
         public RelayCommand ReadCmd { get; private set; }
         public RelayCommand ImportCmd { get; private set; }
         public RelayCommand CancelCmd { get; private set; }
+        public RelayCommand RefreshCmd { get; private set; }
         public RelayCommand PrevPageCmd { get; private set; }
         public RelayCommand NextPageCmd { get; private set; }
         public RelayCommand ViewCmd { get; private set; }
@@ -138,6 +139,7 @@ namespace Wpf.ViewModels
             ReadCmd = new RelayCommand(o => ShowMessage(ReadColumns(), string.Empty));
             ImportCmd = new RelayCommand(OnImport);
             CancelCmd = new RelayCommand(o => cts.Cancel());
+            RefreshCmd = new RelayCommand(o => LoadImports());
             PrevPageCmd = new RelayCommand(o => { if (CurrentPage > 1) { CurrentPage--; LoadImports(); } });
             NextPageCmd = new RelayCommand(o => { if (CurrentPage < NumberOfPages) { CurrentPage++; LoadImports(); } });
             ViewCmd = new RelayCommand(OnView);
@@ -515,37 +517,35 @@ namespace Wpf.ViewModels
             }
         }
 
-        private async void OnRelaunch(object o)
+        private void OnRelaunch(object o)
         {
-            DrawData drawData = SelectedImport;
-            if (drawData == null)
-            {
-                return;
-            }
-            Confirm_Dl.Msg = Func.Lang("want_to_relaunch");
-            Confirm_Dl.DrawData = drawData;
-            Confirm_Dl.IsDelRecord = false;
-            Confirm_Dl.DeleteEventHandler = null;
-            Confirm_Dl.RelaunchEventHandler = (s, e) => ((App)Application.Current).Relaunch(drawData);
-            await ShowDialog(new Confirm());
-            Confirm_Dl.RelaunchEventHandler = null;
+            AskThenDo("want_to_relaunch", drawData => ((App)Application.Current).Relaunch(drawData), null);
         }
 
-        private async void OnDelete(object o)
+        private void OnDelete(object o)
+        {
+            // The check box's choice comes as the sender.
+            AskThenDo("want_to_del_import", null, (drawData, alsoDelete) => ShowMessage(DeleteImport(drawData, (bool)alsoDelete), "deleted"));
+        }
+
+        /// <summary>
+        /// Asks about the chosen import in the confirm dialog, which on Yes fires the handler that
+        /// is set; both are cleared afterwards, so that no later dialog fires them.
+        /// </summary>
+        private async void AskThenDo(string messageKey, Action<DrawData> relaunch, Action<DrawData, object> delete)
         {
             DrawData drawData = SelectedImport;
             if (drawData == null)
             {
                 return;
             }
-            Confirm_Dl.Msg = Func.Lang("want_to_del_import");
+            Confirm_Dl.Msg = Func.Lang(messageKey);
             Confirm_Dl.DrawData = drawData;
             Confirm_Dl.IsDelRecord = false;
-            Confirm_Dl.RelaunchEventHandler = null;
-            // The check box's choice comes as the sender.
-            Confirm_Dl.DeleteEventHandler = (s, e) => ShowMessage(DeleteImport(drawData, (bool)s), "deleted");
+            Confirm_Dl.RelaunchEventHandler = relaunch == null ? null : (s, e) => relaunch(drawData);
+            Confirm_Dl.DeleteEventHandler = delete == null ? null : (s, e) => delete(drawData, s);
             await ShowDialog(new Confirm());
-            Confirm_Dl.DeleteEventHandler = null;
+            Confirm_Dl.RelaunchEventHandler = Confirm_Dl.DeleteEventHandler = null;
         }
     }
 }

@@ -57,7 +57,7 @@ namespace Wpf.ViewModels.Dialog
                 // Strips the debug build folder from the path, so a script made from a debug build
                 // points one level up, e.g. "...\Proj\bin\Debug\App.exe" becomes
                 // "...\Proj\App.exe"; release paths pass through unchanged.
-                String AppPath = Assembly.GetExecutingAssembly().Location.Replace("\\bin\\Debug", "");
+                String AppPath = Environment.ProcessPath.Replace("\\bin\\Debug", "");
 
                 if (ScriptLanguageCmd == ScriptLanguage.DOS)
                 {

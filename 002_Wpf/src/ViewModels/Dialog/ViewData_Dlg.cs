@@ -832,123 +832,123 @@ namespace Wpf.ViewModels.Dialog
 								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Visibility.Visible;
                                 break;
 							case 21:
-								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Visibility.Visible;
+								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Visibility.Visible;
 								Column21 = Visibility.Visible;
 								break;
 							case 22:
-								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Visibility.Visible;
+								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Visibility.Visible;
 								Column22 = Visibility.Visible;
 								break;
 							case 23:
-								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Visibility.Visible;
+								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Visibility.Visible;
 								Column23 = Visibility.Visible;
 								break;
 							case 24:
-								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Visibility.Visible;
+								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Visibility.Visible;
 								Column24 = Visibility.Visible;
 								break;
 							case 25:
-								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Visibility.Visible;
+								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Visibility.Visible;
 								Column25 = Visibility.Visible;
 								break;
 							case 26:
-								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Visibility.Visible;
+								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Visibility.Visible;
 								Column26 = Visibility.Visible;
 								break;
 							case 27:
-								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Visibility.Visible;
+								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Visibility.Visible;
 								Column27 = Visibility.Visible;
 								break;
 							case 28:
-								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Visibility.Visible;
+								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Visibility.Visible;
 								Column28 = Visibility.Visible;
 								break;
 							case 29:
-								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Visibility.Visible;
+								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Visibility.Visible;
 								Column29 = Visibility.Visible;
 								break;
 							case 30:
-								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Visibility.Visible;
+								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Visibility.Visible;
 								Column30 = Visibility.Visible;
 								break;
 							case 31:
-								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Visibility.Visible;
+								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Visibility.Visible;
 								Column31 = Visibility.Visible;
 								break;
 							case 32:
-								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Visibility.Visible;
+								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Visibility.Visible;
 								Column32 = Visibility.Visible;
 								break;
 							case 33:
-								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Visibility.Visible;
+								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Visibility.Visible;
 								Column33 = Visibility.Visible;
 								break;
 							case 34:
-								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Visibility.Visible;
+								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Column34 = Visibility.Visible;
 								Column34 = Visibility.Visible;
 								break;
 							case 35:
-								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Column34 = Visibility.Visible;
+								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Column34 = Column35 = Visibility.Visible;
 								Column35 = Visibility.Visible;
 								break;
 							case 36:
-								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Column34 = Column35 = Visibility.Visible;
+								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Column34 = Column35 = Column36 = Visibility.Visible;
 								Column36 = Visibility.Visible;
                                 break;
 							case 37:
-								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Column34 = Column35 = Column36 = Visibility.Visible;
+								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Column34 = Column35 = Column36 = Column37 = Visibility.Visible;
 								Column37 = Visibility.Visible;
                                 break;
 							case 38:
-								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Column34 = Column35 = Column36 = Column37 = Visibility.Visible;
+								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Column34 = Column35 = Column36 = Column37 = Column38 = Visibility.Visible;
 								Column38 = Visibility.Visible;
                                 break;
 							case 39:
-								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Column34 = Column35 = Column36 = Column37 = Column38 = Visibility.Visible;
+								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Column34 = Column35 = Column36 = Column37 = Column38 = Column39 = Visibility.Visible;
 								Column39 = Visibility.Visible;
                                 break;
 							case 40:
-								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Column34 = Column35 = Column36 = Column37 = Column38 = Column39 = Visibility.Visible;
+								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Column34 = Column35 = Column36 = Column37 = Column38 = Column39 = Column40 = Visibility.Visible;
 								Column40 = Visibility.Visible;
                                 break;
 							case 41:
-								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Column34 = Column35 = Column36 = Column37 = Column38 = Column39 = Column40 = Visibility.Visible;
+								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Column34 = Column35 = Column36 = Column37 = Column38 = Column39 = Column40 = Column41 = Visibility.Visible;
 								Column41 = Visibility.Visible;
 								break;
 							case 42:
-								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Column34 = Column35 = Column36 = Column37 = Column38 = Column39 = Column40 = Column41 = Visibility.Visible;
+								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Column34 = Column35 = Column36 = Column37 = Column38 = Column39 = Column40 = Column41 = Column42 = Visibility.Visible;
 								Column42 = Visibility.Visible;
 								break;
 							case 43:
-								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Column34 = Column35 = Column36 = Column37 = Column38 = Column39 = Column40 = Column41 = Column42 = Visibility.Visible;
+								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Column34 = Column35 = Column36 = Column37 = Column38 = Column39 = Column40 = Column41 = Column42 = Column43 = Visibility.Visible;
 								Column43 = Visibility.Visible;
 								break;
 							case 44:
-								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Column34 = Column35 = Column36 = Column37 = Column38 = Column39 = Column40 = Column41 = Column42 = Column43 = Visibility.Visible;
+								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Column34 = Column35 = Column36 = Column37 = Column38 = Column39 = Column40 = Column41 = Column42 = Column43 = Column44 = Visibility.Visible;
 								Column44 = Visibility.Visible;
 								break;
 							case 45:
-								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Column34 = Column35 = Column36 = Column37 = Column38 = Column39 = Column40 = Column41 = Column42 = Column43 = Column44 = Visibility.Visible;
+								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Column34 = Column35 = Column36 = Column37 = Column38 = Column39 = Column40 = Column41 = Column42 = Column43 = Column44 = Column45 = Visibility.Visible;
 								Column45 = Visibility.Visible;
 								break;
 							case 46:
-								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Column34 = Column35 = Column36 = Column37 = Column38 = Column39 = Column40 = Column41 = Column42 = Column43 = Column44 = Column45 = Visibility.Visible;
+								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Column34 = Column35 = Column36 = Column37 = Column38 = Column39 = Column40 = Column41 = Column42 = Column43 = Column44 = Column45 = Column46 = Visibility.Visible;
 								Column46 = Visibility.Visible;
 								break;
 							case 47:
-								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Column34 = Column35 = Column36 = Column37 = Column38 = Column39 = Column40 = Column41 = Column42 = Column43 = Column44 = Column45 = Column46 = Visibility.Visible;
+								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Column34 = Column35 = Column36 = Column37 = Column38 = Column39 = Column40 = Column41 = Column42 = Column43 = Column44 = Column45 = Column46 = Column47 = Visibility.Visible;
 								Column47 = Visibility.Visible;
 								break;
 							case 48:
-								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Column34 = Column35 = Column36 = Column37 = Column38 = Column39 = Column40 = Column41 = Column42 = Column43 = Column44 = Column45 = Column46 = Column47 = Visibility.Visible;
+								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Column34 = Column35 = Column36 = Column37 = Column38 = Column39 = Column40 = Column41 = Column42 = Column43 = Column44 = Column45 = Column46 = Column47 = Column48 = Visibility.Visible;
 								Column48 = Visibility.Visible;
 								break;
 							case 49:
-								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Column34 = Column35 = Column36 = Column37 = Column38 = Column39 = Column40 = Column41 = Column42 = Column43 = Column44 = Column45 = Column46 = Column47 = Column48 = Visibility.Visible;
+								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Column34 = Column35 = Column36 = Column37 = Column38 = Column39 = Column40 = Column41 = Column42 = Column43 = Column44 = Column45 = Column46 = Column47 = Column48 = Column49 = Visibility.Visible;
 								Column49 = Visibility.Visible;
 								break;
 							case 50:
-								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Column34 = Column35 = Column36 = Column37 = Column38 = Column39 = Column40 = Column41 = Column42 = Column43 = Column44 = Column45 = Column46 = Column47 = Column48 = Column49 = Visibility.Visible;
+								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Column34 = Column35 = Column36 = Column37 = Column38 = Column39 = Column40 = Column41 = Column42 = Column43 = Column44 = Column45 = Column46 = Column47 = Column48 = Column49 = Column50 = Visibility.Visible;
 								Column50 = Visibility.Visible;
 								break;
 							// Covers a length of 0 or 1 and anything above 50. In each of these
