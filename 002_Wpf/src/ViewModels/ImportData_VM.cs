@@ -106,6 +106,8 @@ namespace Wpf.ViewModels
         public OptsJson JsonOption { get => _jsonOption; set { _jsonOption = value; OnPropertyChanged(); } }
         public string PropName { get => _propName; set { _propName = value; OnPropertyChanged(); } }
 
+        public static Array SqlTypes { get; } = Enum.GetValues(typeof(SQLType));
+
         private ObservableCollection<DrawTable> _listColumn = new ObservableCollection<DrawTable>();
         /// <summary>
         /// The columns read from the file; the user may change a type before the import.
