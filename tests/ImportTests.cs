@@ -76,6 +76,17 @@ namespace Wpf.Tests
         }
 
         [Fact]
+        public async Task Import_OfAFileThatIsNotWhatItsExtensionSays_EndsInAMessageAndImportsNothing()
+        {
+            File.WriteAllText(Path.Combine(TestDatabase.Folder, "broken.json"), "{\"rows\": [");
+            ImportData_VM vm = new ImportData_VM() { FilePath = Path.Combine(TestDatabase.Folder, "broken.json") };
+
+            Assert.NotEmpty(vm.ReadFile());
+            Assert.Equal("no_columns", await vm.RunImport());
+            Assert.Empty(TestDatabase.Entries());
+        }
+
+        [Fact]
         public async Task Import_WithoutAConnection_AsksForOne()
         {
             Database.Close();

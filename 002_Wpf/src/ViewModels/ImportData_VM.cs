@@ -188,44 +188,52 @@ namespace Wpf.ViewModels
             Sheets.Clear();
             sheetColumns.Clear();
             excelData = null;
-            if (IsText)
+            try
             {
-                char delimiter;
-                using (StreamReader reader = new StreamReader(FilePath))
+                if (IsText)
                 {
-                    delimiter = Func.DetectDelimiter(reader, 10, PossibleDelimiters);
+                    char delimiter;
+                    using (StreamReader reader = new StreamReader(FilePath))
+                    {
+                        delimiter = Func.DetectDelimiter(reader, 10, PossibleDelimiters);
+                    }
+                    if (delimiter == '\0')
+                    {
+                        return "delimiter_not_parsed";
+                    }
+                    IsOther = false;
+                    SelectedDelimiter = PossibleDelimiters.IndexOf(delimiter);
                 }
-                if (delimiter == '\0')
+                else if (IsXml)
                 {
-                    return "delimiter_not_parsed";
+                    XmlDocument document = new XmlDocument();
+                    document.Load(FilePath);
+                    XmlElement first = document.DocumentElement.ChildNodes.OfType<XmlElement>().FirstOrDefault();
+                    NodeName = first?.Name ?? string.Empty;
+                    XmlElement firstChild = first?.ChildNodes.OfType<XmlElement>().FirstOrDefault();
+                    XmlOption = first != null && first.HasAttributes && firstChild == null ? "Attribute"
+                        : firstChild != null && firstChild.ChildNodes.OfType<XmlElement>().Any() ? "Row" : "Node";
                 }
-                IsOther = false;
-                SelectedDelimiter = PossibleDelimiters.IndexOf(delimiter);
+                else if (IsJson)
+                {
+                    JToken root = JToken.Parse(File.ReadAllText(FilePath));
+                    JsonType = root.Type.ToString();
+                    if (root is JObject obj)
+                    {
+                        JProperty array = obj.Properties().FirstOrDefault(p => p.Value is JArray);
+                        JsonOption = array != null ? OptsJson.Sel : OptsJson.Prop;
+                        PropName = array?.Name ?? string.Empty;
+                    }
+                    else if (root is JArray arr)
+                    {
+                        JsonOption = arr.FirstOrDefault() is JObject ? OptsJson.Att : arr.FirstOrDefault() is JArray ? OptsJson.Arr : OptsJson.Val;
+                    }
+                }
             }
-            else if (IsXml)
+            catch (Exception ex)
             {
-                XmlDocument document = new XmlDocument();
-                document.Load(FilePath);
-                XmlElement first = document.DocumentElement.ChildNodes.OfType<XmlElement>().FirstOrDefault();
-                NodeName = first?.Name ?? string.Empty;
-                XmlElement firstChild = first?.ChildNodes.OfType<XmlElement>().FirstOrDefault();
-                XmlOption = first != null && first.HasAttributes && firstChild == null ? "Attribute"
-                    : firstChild != null && firstChild.ChildNodes.OfType<XmlElement>().Any() ? "Row" : "Node";
-            }
-            else if (IsJson)
-            {
-                JToken root = JToken.Parse(File.ReadAllText(FilePath));
-                JsonType = root.Type.ToString();
-                if (root is JObject obj)
-                {
-                    JProperty array = obj.Properties().FirstOrDefault(p => p.Value is JArray);
-                    JsonOption = array != null ? OptsJson.Sel : OptsJson.Prop;
-                    PropName = array?.Name ?? string.Empty;
-                }
-                else if (root is JArray arr)
-                {
-                    JsonOption = arr.FirstOrDefault() is JObject ? OptsJson.Att : arr.FirstOrDefault() is JArray ? OptsJson.Arr : OptsJson.Val;
-                }
+                // A file that is not what its extension says is reported, not thrown.
+                return ex.Message;
             }
             return ReadColumns();
         }
