@@ -96,7 +96,7 @@ $cmd=""& '{AppPath}' /i=$i /m=$m""
 
 # Execute the script
 invoke-expression $cmd
-powershell.exe -noexit" : $@"invoke-expression ""& '{AppPath}' /i={drawData.DrawId} /m=""""relaunch""""";
+powershell.exe -noexit" : $@"invoke-expression ""& '{AppPath}' /i={drawData.DrawId} /m=""""relaunch""""""";
                 }
 
                 // An unmatched language leaves the content empty, and the clipboard is then left
