@@ -958,7 +958,8 @@ namespace Wpf.ViewModels.Dialog
             get; private set;
         }
         /// <summary>
-        /// Fixed at construction from ocdt.Count; OnSaveExec loops exactly this many times.
+        /// Fixed at construction from ocdt.Count, capped at the 50 fields; OnSaveExec loops exactly
+        /// this many times.
         /// </summary>
         int numOfCols = 0;
         /// <summary>
@@ -970,11 +971,11 @@ namespace Wpf.ViewModels.Dialog
         {
             SaveCmd = new Core.RelayCommand<ChildWindow>(OnSaveExec);
             CancelCmd = new Core.RelayCommand<ChildWindow>(OnCancelExec);
-            numOfCols = ocdt.Count;
+            numOfCols = Math.Min(ocdt.Count, 50);
             // Shows fields 1..numOfCols and seeds each from the matching customTable.ColNameN; the
             // rest stay Collapsed and String.Empty. C# cases do not fall through, so each case
-            // lists every field up to its count. A 51st column would need its own properties, a
-            // new case here, and matching lines in OnSaveExec's index switch and copy-back.
+            // lists every field up to its count. Columns past the 50th are neither shown nor
+            // saved, so their values stay as they are.
             switch (numOfCols)
             {
                 case 2:
@@ -2439,8 +2440,7 @@ namespace Wpf.ViewModels.Dialog
                     ValCol49 = customTable.ColName49;
                     ValCol50 = customTable.ColName50;
                     break;
-                // Counts of 0 and 1, and any count above 50, end up here with only the first field
-                // visible and seeded.
+                // Counts of 0 and 1 end up here with only the first field visible and seeded.
                 default:
                     Column1 = Visibility.Visible;
                     ValCol1 = customTable.ColName1;

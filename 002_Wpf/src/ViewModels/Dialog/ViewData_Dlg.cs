@@ -772,7 +772,7 @@ namespace Wpf.ViewModels.Dialog
 
 						// Columns are only ever switched to Visible here, never back to Collapsed.
 						// Reloading a table with fewer columns leaves the extra ones showing.
-						switch (length)
+						switch (Math.Min(length, 50))
 						{
 							case 2:
 								Column1 = Column2 = Visibility.Visible;
@@ -951,8 +951,7 @@ namespace Wpf.ViewModels.Dialog
 								Column1 = Column2 = Column3 = Column4 = Column5 = Column6 = Column7 = Column8 = Column9 = Column10 = Column11 = Column12 = Column13 = Column14 = Column15 = Column16 = Column17 = Column18 = Column19 = Column20 = Column21 = Column22 = Column23 = Column24 = Column25 = Column26 = Column27 = Column28 = Column29 = Column30 = Column31 = Column32 = Column33 = Column34 = Column35 = Column36 = Column37 = Column38 = Column39 = Column40 = Column41 = Column42 = Column43 = Column44 = Column45 = Column46 = Column47 = Column48 = Column49 = Column50 = Visibility.Visible;
 								Column50 = Visibility.Visible;
 								break;
-							// Covers a length of 0 or 1 and anything above 50. In each of these
-							// cases only the first column is shown.
+							// Covers a length of 0 or 1; a length above 50 shows the first 50 columns.
 							default:
 								Column1 = Visibility.Visible;
 								break;
