@@ -36,6 +36,15 @@ namespace Wpf.Tests
         }
 
         [Fact]
+        public void Connect_WithASemicolonInThePassword_Opens()
+        {
+            TestDatabase.Connect();
+            Database.Close();
+            new Database() { ServerName = "localhost", DatabaseName = "imports", UserName = "sa", UserPass = "pa;ss" }.Open();
+            Assert.True(Database.IsOpenConn());
+        }
+
+        [Fact]
         public void Connect_ToADatabaseThatDoesNotExist_LeavesTheProgramUnconnected()
         {
             TestDatabase.Connect();

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.Common;
 using System.Data.SqlClient;
 
 namespace DatabaseLibrary
@@ -37,7 +38,12 @@ namespace DatabaseLibrary
         public void Open()
         {
             var connection = new SqlConnection();
-            connection.ConnectionString = "server = " + ServerName + "; database = " + DatabaseName + "; user id = " + UserName + "; password = " + UserPass + "; integrated security = false; MultipleActiveResultSets=true;";
+            // The builder quotes each value, so a ';' or '=' in a name or password stays part of it.
+            connection.ConnectionString = new DbConnectionStringBuilder()
+            {
+                { "server", ServerName }, { "database", DatabaseName }, { "user id", UserName }, { "password", UserPass },
+                { "integrated security", false }, { "MultipleActiveResultSets", true }
+            }.ConnectionString;
             SqlConnection = connection;
             SqlConnection.Open();
         }
@@ -68,6 +74,7 @@ namespace DatabaseLibrary
             int id = 0;
             try
             {
+                Msg = string.Empty;
                 using (var command = new SqlCommand(sql, SqlConnection))
                 {
                     id = (int)command.ExecuteScalar();
@@ -85,7 +92,7 @@ namespace DatabaseLibrary
             Msg = string.Empty;
             try
             {
-                using (var command = new SqlCommand(sql.Replace(@"\'", "''"), SqlConnection))
+                using (var command = new SqlCommand(sql, SqlConnection))
                 {
                     command.ExecuteNonQuery();
                 }

@@ -13,6 +13,9 @@ namespace System.Data.SqlClient
     public sealed class SqlConnection : IDisposable
     {
         private string connectionString = string.Empty, folder;
+        private DbConnectionStringBuilder keywords = new DbConnectionStringBuilder();
+        private static readonly string[] Known =
+            { "server", "data source", "database", "initial catalog", "user id", "password", "integrated security", "multipleactiveresultsets" };
         internal SqliteConnection Inner;                 // null while closed
         internal SqliteTransaction CurrentTransaction;   // the pending transaction, if any
         internal readonly object Sync = new object();    // one execution at a time per connection
@@ -26,6 +29,11 @@ namespace System.Data.SqlClient
             set
             {
                 if (Inner != null) throw new InvalidOperationException("The ConnectionString property cannot be changed while the connection is open.");
+                // Read as SQL Server's client reads it: quoted values keep their ';' and '=', and a
+                // malformed string or an unknown keyword is refused here with an ArgumentException.
+                keywords = new DbConnectionStringBuilder { ConnectionString = value ?? string.Empty };
+                foreach (string key in keywords.Keys)
+                    if (Array.IndexOf(Known, key.ToLowerInvariant()) < 0) throw new ArgumentException("Keyword not supported: '" + key + "'.");
                 connectionString = value ?? string.Empty;
             }
         }
@@ -38,12 +46,8 @@ namespace System.Data.SqlClient
             {
                 if (Inner != null) throw SqlException.Create("The connection was not closed. The connection's current state is open.");
                 string database = "master";
-                foreach (string part in connectionString.Split(';'))
-                {
-                    int eq = part.IndexOf('=');
-                    string key = eq < 0 ? "" : part.Substring(0, eq).Trim().ToLowerInvariant();
-                    if (key == "database" || key == "initial catalog") database = part.Substring(eq + 1).Trim();
-                }
+                if (keywords.TryGetValue("database", out object name) || keywords.TryGetValue("initial catalog", out name))
+                    database = name.ToString().Trim();
                 folder = Environment.GetEnvironmentVariable("SQLSERVER_STUB_DIR");
                 if (string.IsNullOrEmpty(folder)) folder = Path.Combine(Path.GetTempPath(), "sqlserver-stub");
                 string file = Path.Combine(folder, database + ".db");
