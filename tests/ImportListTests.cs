@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data;
@@ -53,6 +54,26 @@ namespace Wpf.Tests
         }
 
         [Fact]
+        public void View_OfATableWhoseNameHoldsASpace_GivesItsRows()
+        {
+            DrawData entry = new DrawData("my people.csv", "i2ms_my people", DateTime.Now) { Delimiter = ",", ColsAndDataType = "[]" };
+            Assert.Equal(string.Empty, DrawTable.CreateDrawTable(new List<string>() { "Id INT PRIMARY KEY IDENTITY(1, 1)", "Name nvarchar(max)" }, entry));
+            Database.ExecuteSql("insert into [i2ms_my people] (Name) values (N'Ann')");
+
+            Assert.Equal(1, DrawTable.GetTotalRow("i2ms_my people"));
+            Assert.Equal("Ann", new CustomTable(Assert.Single(DrawTable.GetDataFromTable("i2ms_my people", new List<int>() { 0, 50 }).Rows.Cast<DataRow>()), 1).ColName1);
+        }
+
+        [Fact]
+        public void Update_OfAnEntry_KeepsItsTableName()
+        {
+            DrawData entry = TestDatabase.Entries().Single();
+
+            Assert.Equal(string.Empty, entry.Update());
+            Assert.Equal(Table, TestDatabase.Entries().Single().TableName);
+        }
+
+        [Fact]
         public void Rows_AreDuplicatedDeletedAndUpdatedAsTheViewAndEditDialogsDoIt()
         {
             DrawData entry = TestDatabase.Entries().Single();
@@ -88,6 +109,17 @@ namespace Wpf.Tests
             Assert.Empty(TestDatabase.Entries());
             Assert.False(Database.CheckTableExists(Table));
             Assert.False(File.Exists(Path.Combine(Env.PathSource, "people.csv")));
+        }
+
+        [Fact]
+        public void Delete_OfAnEntryWhoseTableIsGone_ReturnsTheErrorAndKeepsTheEntry()
+        {
+            DrawData entry = TestDatabase.Entries().Single();
+            Database.ExecuteSql("drop table [" + Table + "]");
+
+            Assert.NotEmpty(vm.DeleteImport(entry, true));
+            Assert.Single(TestDatabase.Entries());
+            Assert.True(File.Exists(Path.Combine(Env.PathSource, "people.csv")));
         }
 
         [Fact]

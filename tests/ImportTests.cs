@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -51,6 +53,41 @@ namespace Wpf.Tests
             var columns = JsonConvert.DeserializeObject<ObservableCollection<DrawTable>>(entry.ColsAndDataType);
             Assert.Equal(types, string.Join(",", columns.Select(c => c.SqlType)));
             Assert.True(File.Exists(Path.Combine(Env.PathSource, Path.GetFileName(file))));
+        }
+
+        [Fact]
+        public async Task Import_OnAMachineThatWritesDecimalsWithAComma_KeepsTheNumbers()
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                await Import("people.csv");
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
+            Assert.Equal("1|Alice|12.50|01/05/2024 00:00:00|True|0f8fad5b-d9cb-469f-a165-70867728950e", TestDatabase.Rows("i2ms_people_csv")[0]);
+        }
+
+        [Theory]
+        [InlineData("lines.csv", "i2ms_lines_csv")]
+        [InlineData("rows.json", "i2ms_rows_json")]
+        public async Task Import_SkipsARowThatDoesNotFitTheColumnsAndKeepsTheOthers(string file, string table)
+        {
+            await Import(file);
+
+            Assert.Equal(new[] { "1|Alice|1.50", "2|Carol|3.50" }, TestDatabase.Rows(table));
+        }
+
+        [Fact]
+        public void CreateDrawTable_WhenAStatementFails_ReturnsItsMessageAndMakesNoTable()
+        {
+            DrawData entry = new DrawData("twice.csv", "i2ms_twice_csv", DateTime.Now) { Delimiter = ",", ColsAndDataType = "[]" };
+
+            Assert.NotEmpty(DrawTable.CreateDrawTable(new List<string>() { "Name nvarchar(max)", "Name nvarchar(max)" }, entry));
+            Assert.False(Database.CheckTableExists("i2ms_twice_csv"));
         }
 
         [Fact]

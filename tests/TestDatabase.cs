@@ -29,6 +29,9 @@ namespace Wpf.Tests
             ["people.tsv"] = "Name\tAmount\tDay\nAlice\t12.5\t2024-01-05\nBob\t7.25\t2024-02-10\n",
             ["orders.xml"] = "<?xml version=\"1.0\"?>\n<orders>\n  <order><Item>Pen</Item><Qty>2.5</Qty><Ordered>2024-03-01 15:30:00</Ordered></order>\n  <order><Item>Book</Item><Qty>1.5</Qty><Ordered>2024-03-02 09:00:00</Ordered></order>\n  <order><Item>Ink</Item><Qty>4</Qty><Ordered>2024-03-03 18:45:00</Ordered></order>\n</orders>\n",
             ["scores.json"] = "[{\"Name\":\"Alice\",\"Score\":1.5,\"Seen\":\"2024-01-05\"},{\"Name\":\"Bob\",\"Score\":2.25,\"Seen\":\"2024-02-10\"}]",
+            // Bob's row has one value too many, or too few.
+            ["lines.csv"] = "Name,Amount\nAlice,1.5\nBob,2.5,extra\nCarol,3.5\n",
+            ["rows.json"] = "{\"rows\": [{\"Name\":\"Alice\",\"Amount\":1.5},{\"Name\":\"Bob\"},{\"Name\":\"Carol\",\"Amount\":3.5}]}",
         };
 
         public static void Connect()

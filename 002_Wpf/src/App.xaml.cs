@@ -46,17 +46,26 @@ namespace Wpf
             System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
 
             // Only the first line of the settings file is read, so the saved connection must be
-            // serialised as a single JSON line.
+            // serialised as a single JSON line; an empty first line leaves the default.
             if (File.Exists(FileSettings))
             {
                 using (StreamReader sr = new StreamReader(FileSettings))
                 {
-                    if (sr != null)
+                    string line = sr.ReadLine();
+                    if (!string.IsNullOrWhiteSpace(line))
                     {
-                        DB = JsonConvert.DeserializeObject<Database>(sr.ReadLine());
+                        DB = JsonConvert.DeserializeObject<Database>(line);
                         // The connection opens during construction, before OnStartup, because a
-                        // command-line relaunch needs an open database.
-                        DB.Open();
+                        // command-line relaunch needs an open database. A server that can't be
+                        // reached leaves the program unconnected, with the reason on the Connect tab.
+                        try
+                        {
+                            DB.Open();
+                        }
+                        catch (Exception ex)
+                        {
+                            ConnectDb_VM.RelaunchMsg = ex.Message;
+                        }
                     }
                 }
             }
@@ -131,14 +140,14 @@ namespace Wpf
                 if (!EnvHelper.IsRunningAsUwp())
                 {
                     // Desktop form is "/i=10 /m=relaunch". The key is the single character after
-                    // the leading slash; a repeated key makes Add throw.
+                    // the leading slash; of a repeated key the first is kept.
                     foreach (var arg in e.Args)
                     {
                         //expecting the format /i=10 /m=relaunch
                         string[] split = arg.Split(new char[] { '=' });
-                        // Arguments without exactly one '=' are ignored.
-                        if (split.Length == 2)
-                            _params.Add(split[0].Substring(1, 1), split[1]);
+                        // Arguments without exactly one '=', or with no key before it, are ignored.
+                        if (split.Length == 2 && split[0].Length > 1)
+                            _params.TryAdd(split[0].Substring(1, 1), split[1]);
                     }
                 }
                 else
@@ -172,12 +181,11 @@ namespace Wpf
                 }
 
                 // The regex limits the id to digits and the zero test rules out 0, so only a
-                // positive id reaches the query text. A digit string past int range makes Convert
-                // throw.
+                // positive id reaches the query text. A digit string past int range is invalid.
                 if (_params.ContainsKey("m") && _params.ContainsKey("i")
                     && _params["m"].Equals("relaunch")
                     && Regex.IsMatch(_params["i"], "^[0-9]+$")
-                    && Convert.ToInt32(_params["i"]) > 0)
+                    && int.TryParse(_params["i"], out int id) && id > 0)
                 {
                     if (!Database.IsOpenConn())
                     {
@@ -187,7 +195,7 @@ namespace Wpf
                     {
                         // The saved import is looked up by id; only the first matching row is
                         // used.
-                        var drawRows = DrawData.Read(string.Format("where DrawId = {0}", Convert.ToInt32(_params["i"])));
+                        var drawRows = DrawData.Read(string.Format("where DrawId = {0}", id));
                         if (drawRows.Rows.Count > 0)
                         {
                             Relaunch(new DrawData(drawRows.Rows[0]));
@@ -337,7 +345,7 @@ namespace Wpf
                     {
                         // XLSX uses the Open XML reader; every other extension that reaches here,
                         // XLS, uses the binary reader.
-                        IExcelDataReader excelReader = extension.Equals(string.Format(".{0}", FileType.XLSX)) ?
+                        using IExcelDataReader excelReader = extension.Equals(string.Format(".{0}", FileType.XLSX)) ?
                             ExcelReaderFactory.CreateOpenXmlReader(stream) : ExcelReaderFactory.CreateBinaryReader(stream);
 
                         var ds = excelReader.AsDataSet(new ExcelDataSetConfiguration()

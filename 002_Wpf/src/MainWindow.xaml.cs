@@ -35,12 +35,12 @@ namespace Wpf
             LorsaRix_Common_WPF.GuiException.ProgramName = "Quick ETL";
 
             // Builds Software\Quick ETL\1.0 under the current user. CreateSubKey leaves existing
-            // keys in place, and each step reopens the key as writable.
-            _registryKey = Registry.CurrentUser.OpenSubKey("Software", true);
-            _registryKey.CreateSubKey("Quick ETL");
-            _registryKey = _registryKey.OpenSubKey("Quick ETL", true);
-            _registryKey.CreateSubKey("1.0");
-            _registryKey = _registryKey.OpenSubKey("1.0", true);
+            // keys in place and opens them writable; the keys on the way are closed again.
+            using (RegistryKey software = Registry.CurrentUser.OpenSubKey("Software", true))
+            using (RegistryKey product = software.CreateSubKey("Quick ETL"))
+            {
+                _registryKey = product.CreateSubKey("1.0");
+            }
         }
 
         private void BindCommands()

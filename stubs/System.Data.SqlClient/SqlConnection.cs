@@ -182,8 +182,8 @@ namespace System.Data.SqlClient
 
         private void Finish(bool commit)
         {
-            // Use after Dispose is a usage error; the program's callers expect ObjectDisposedException there.
-            if (disposed) throw new ObjectDisposedException(nameof(SqlTransaction));
+            // As in SqlClient, a transaction that Dispose has rolled back is complete: using it throws.
+            if (disposed) throw new InvalidOperationException("This SqlTransaction has completed; it is no longer usable.");
             lock (connection.Sync)
             {
                 if (Inner == null || connection.CurrentTransaction != Inner)

@@ -53,11 +53,14 @@ namespace Wpf.Core
             // Snapshot the target order before Items start moving.
             var sortedItemsList = sortedItems.ToList();
 
-            foreach (var item in sortedItemsList)
+            for (int i = 0; i < sortedItemsList.Count; i++)
             {
                 // After each step the front holds sorted items: [c,a,b] sorted [a,b,c] moves a
-                // 1→0, b 2→1, c stays. IndexOf uses Equals, so equal items share one target.
-                Move(IndexOf(item), sortedItemsList.IndexOf(item));
+                // 1→0, b 2→1, c stays. The item is looked for behind the sorted front, so an equal
+                // item already placed there is not moved again.
+                int from = i;
+                while (!Equals(this[from], sortedItemsList[i])) from++;
+                Move(from, i);
             }
         }
 

@@ -91,6 +91,7 @@ namespace Wpf.Helper
 									else
 									{
 										next = false;
+										tmp.Clear();
 										if (token is JObject item2)
 										{
 											int x1 = 0;
@@ -152,11 +153,14 @@ namespace Wpf.Helper
 									tmp.Clear();
 								}
 
-								string sql = "insert into [" + drawData.TableName + "] (" + string.Join(",", listFieldStruct.ToArray()) + ") values " + string.Join(",", listSqlStr.ToArray());
-								if (!string.IsNullOrEmpty(ExecuteSql(sql)))
-									msg = Msg;
+								if (listSqlStr.Count > 0)
+								{
+									string sql = "insert into [" + drawData.TableName + "] (" + string.Join(",", listFieldStruct.ToArray()) + ") values " + string.Join(",", listSqlStr.ToArray());
+									if (!string.IsNullOrEmpty(ExecuteSql(sql)))
+										msg = Msg;
 
-								listSqlStr.Clear();
+									listSqlStr.Clear();
+								}
 							}
 							else if (item.Value is JObject item2)
 							{
@@ -172,11 +176,14 @@ namespace Wpf.Helper
 									tmp.Clear();
 								}
 
-								string sql = "insert into [" + drawData.TableName + "] (" + string.Join(",", listFieldStruct.ToArray()) + ") values " + string.Join(",", listSqlStr.ToArray());
-								if (!string.IsNullOrEmpty(ExecuteSql(sql)))
-									msg = Msg;
+								if (listSqlStr.Count > 0)
+								{
+									string sql = "insert into [" + drawData.TableName + "] (" + string.Join(",", listFieldStruct.ToArray()) + ") values " + string.Join(",", listSqlStr.ToArray());
+									if (!string.IsNullOrEmpty(ExecuteSql(sql)))
+										msg = Msg;
 
-								listSqlStr.Clear();
+									listSqlStr.Clear();
+								}
 							}
 							break;
 						}
@@ -425,7 +432,7 @@ namespace Wpf.Helper
 			{
 				case SQLType.@decimal:
 					i = string.IsNullOrEmpty(i) ? "0" : i.Replace(",", ".");
-					return decimal.TryParse(i, out decimal maxDecimal) ? string.Format("{0}", maxDecimal) : SqlLiteral(i);
+					return decimal.TryParse(i, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal maxDecimal) ? string.Format(CultureInfo.InvariantCulture, "{0}", maxDecimal) : SqlLiteral(i);
 				case SQLType.bigint:
 					i = string.IsNullOrEmpty(i) ? "0" : i;
 					return long.TryParse(i, out long maxLong) ? string.Format("{0}", maxLong) : "0";
@@ -433,19 +440,19 @@ namespace Wpf.Helper
 					return bool.TryParse(i, out bool maxBit) ? (maxBit ? "1" : "0") : SqlLiteral(i);
 				case SQLType.@float:
 					i = string.IsNullOrEmpty(i) ? "0" : i;
-					return double.TryParse(i, out double maxFloat) ? string.Format("{0}", maxFloat) : SqlLiteral(i);
+					return double.TryParse(i, out double maxFloat) ? string.Format(CultureInfo.InvariantCulture, "{0}", maxFloat) : SqlLiteral(i);
 				case SQLType.@int:
 					i = string.IsNullOrEmpty(i) ? "0" : i;
 					return int.TryParse(i, out int maxInt) ? string.Format("{0}", maxInt) : SqlLiteral(i);
 				case SQLType.real:
 					i = string.IsNullOrEmpty(i) ? "0" : i;
-					return float.TryParse(i, out float maxReal) ? string.Format("{0}", maxReal) : SqlLiteral(i);
+					return float.TryParse(i, out float maxReal) ? string.Format(CultureInfo.InvariantCulture, "{0}", maxReal) : SqlLiteral(i);
 				case SQLType.date:
 					i = string.IsNullOrEmpty(i) ? DateTime.Now.ToString() : i;
 					return DateTime.TryParseExact(i.Replace("-", "/"), DateFormats, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime maxDate) ? string.Format("'{0}/{1}/{2}'", maxDate.Year, maxDate.Month, maxDate.Day) : "'" + i.Replace("'", "''") + "'";
 				case SQLType.datetime:
 					i = string.IsNullOrEmpty(i) ? DateTime.Now.ToString() : i;
-					return DateTime.TryParse(i.Replace("-", "/"), out DateTime maxDateTime) ? (i.Contains("AM") || i.Contains("PM")) ? string.Format("'{0:yyyy-MM-dd hh:mm:ss tt}'", maxDateTime) : string.Format("'{0:yyyy-MM-dd HH:mm:ss}'", maxDateTime) : "'" + i.Replace("'", "''") + "'";
+					return DateTime.TryParse(i.Replace("-", "/"), out DateTime maxDateTime) ? (i.Contains("AM") || i.Contains("PM")) ? string.Format(CultureInfo.InvariantCulture, "'{0:yyyy-MM-dd hh:mm:ss tt}'", maxDateTime) : string.Format(CultureInfo.InvariantCulture, "'{0:yyyy-MM-dd HH:mm:ss}'", maxDateTime) : "'" + i.Replace("'", "''") + "'";
 				case SQLType.smallint:
 					i = string.IsNullOrEmpty(i) ? "0" : i;
 					return short.TryParse(i, out short maxSmallInt) ? string.Format("{0}", maxSmallInt) : SqlLiteral(i);
@@ -461,7 +468,7 @@ namespace Wpf.Helper
 					{
 						success = false;
 					}
-					return success ? string.Format("'{0}'", maxDateTimeOffset) : "'" + i.Replace("'", "''") + "'";
+					return success ? string.Format(CultureInfo.InvariantCulture, "'{0:yyyy-MM-ddTHH:mm:sszzz}'", maxDateTimeOffset) : "'" + i.Replace("'", "''") + "'";
 				case SQLType.time:
 					i = string.IsNullOrEmpty(i) ? new TimeSpan(DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second).ToString() : i;
 					return TimeSpan.TryParse(i, out TimeSpan maxTime) ? string.Format("'{0}'", maxTime) : "'" + i.Replace("'", "''") + "'";
@@ -613,7 +620,7 @@ namespace Wpf.Helper
 		public static List<string> BuildStructureColumn(string[] line, ObservableCollection<DrawTable> ListCols)
 		{
 			List<string> fields = new();
-			if (line.Length == 0)
+			if (line.Length == 0 || line.Length > ListCols.Count)
 				return fields;
 
 			for (int a = 0; a < line.Length; a++)
@@ -626,7 +633,7 @@ namespace Wpf.Helper
 				{
 					case SQLType.@decimal:
 						value = string.IsNullOrEmpty(value) ? "0" : value.Replace(",", ".");
-						b = decimal.TryParse(value, out decimal maxDecimal) ? string.Format("{0}", maxDecimal) : SqlLiteral(value);
+						b = decimal.TryParse(value, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal maxDecimal) ? string.Format(CultureInfo.InvariantCulture, "{0}", maxDecimal) : SqlLiteral(value);
 						break;
 					case SQLType.bigint:
 						value = string.IsNullOrEmpty(value) ? "0" : value;
@@ -639,7 +646,7 @@ namespace Wpf.Helper
 						break;
 					case SQLType.@float:
 						value = string.IsNullOrEmpty(value) ? "0" : value;
-						b = double.TryParse(value, out double maxFloat) ? string.Format("{0}", maxFloat) : SqlLiteral(value);
+						b = double.TryParse(value, out double maxFloat) ? string.Format(CultureInfo.InvariantCulture, "{0}", maxFloat) : SqlLiteral(value);
 						break;
 					case SQLType.@int:
 						value = string.IsNullOrEmpty(value) ? "0" : value;
@@ -647,15 +654,15 @@ namespace Wpf.Helper
 						break;
 					case SQLType.real:
 						value = string.IsNullOrEmpty(value) ? "0" : value;
-						b = float.TryParse(value, out float maxReal) ? string.Format("{0}", maxReal) : SqlLiteral(value);
+						b = float.TryParse(value, out float maxReal) ? string.Format(CultureInfo.InvariantCulture, "{0}", maxReal) : SqlLiteral(value);
 						break;
 					case SQLType.date:
 						value = string.IsNullOrEmpty(value) ? DateTime.Now.ToString() : value;
-						b = DateTime.TryParse(value, out DateTime maxDate) ? string.Format("'{0}'", maxDate) : "'" + value.Replace("'", "''") + "'";
+						b = DateTime.TryParse(value, out DateTime maxDate) ? string.Format(CultureInfo.InvariantCulture, "'{0:yyyy-MM-ddTHH:mm:ss}'", maxDate) : "'" + value.Replace("'", "''") + "'";
 						break;
 					case SQLType.datetime:
 						value = string.IsNullOrEmpty(value) ? DateTime.Now.ToString() : value;
-						b = DateTime.TryParse(value, out DateTime maxDateTime) ? string.Format("'{0}'", maxDateTime) : "'" + value.Replace("'", "''") + "'";
+						b = DateTime.TryParse(value, out DateTime maxDateTime) ? string.Format(CultureInfo.InvariantCulture, "'{0:yyyy-MM-ddTHH:mm:ss}'", maxDateTime) : "'" + value.Replace("'", "''") + "'";
 						break;
 					case SQLType.smallint:
 						value = string.IsNullOrEmpty(value) ? "0" : value;
@@ -663,7 +670,7 @@ namespace Wpf.Helper
 						break;
 					case SQLType.datetimeoffset:
 						value = string.IsNullOrEmpty(value) ? new DateTimeOffset(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second, new TimeSpan(1, 0, 0)).ToString() : value;
-						b = DateTimeOffset.TryParse(value, out DateTimeOffset maxDateTimeOffset) ? string.Format("'{0}'", maxDateTimeOffset) : "'" + value.Replace("'", "''") + "'";
+						b = DateTimeOffset.TryParse(value, out DateTimeOffset maxDateTimeOffset) ? string.Format(CultureInfo.InvariantCulture, "'{0:yyyy-MM-ddTHH:mm:sszzz}'", maxDateTimeOffset) : "'" + value.Replace("'", "''") + "'";
 						break;
 					case SQLType.time:
 						value = string.IsNullOrEmpty(value) ? new TimeSpan(DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second).ToString() : value;
@@ -763,7 +770,7 @@ namespace Wpf.Helper
 		public static SQLType ParseDataType(string o)
 		{
 			SQLType s = SQLType.text;
-			return Microsoft.VisualBasic.Information.IsNumeric(o) ? int.TryParse(o, out _) || decimal.TryParse(o, out _) ? (o.Contains(",") || o.Contains(".")) ? SQLType.@decimal : SQLType.@float : SQLType.datetimeoffset : IsValidDate(o.Replace("-", "/"), DateTimeOffsetFormats, true) ? SQLType.datetimeoffset : IsValidDate(o.Replace("-", "/"), DateTimeFormats, false) ? SQLType.datetime : IsValidDate(o.Replace("-", "/"), DateFormats, false) ? SQLType.date : Guid.TryParse(o, out _) ? SQLType.uniqueidentifier : bool.TryParse(o, out _) ? SQLType.bit : s;
+			return Microsoft.VisualBasic.Information.IsNumeric(o) ? (int.TryParse(o, out _) || decimal.TryParse(o, out _)) && (o.Contains(",") || o.Contains(".")) ? SQLType.@decimal : SQLType.@float : IsValidDate(o.Replace("-", "/"), DateTimeOffsetFormats, true) ? SQLType.datetimeoffset : IsValidDate(o.Replace("-", "/"), DateTimeFormats, false) ? SQLType.datetime : IsValidDate(o.Replace("-", "/"), DateFormats, false) ? SQLType.date : Guid.TryParse(o, out _) ? SQLType.uniqueidentifier : bool.TryParse(o, out _) ? SQLType.bit : s;
 		}
 
 		public static char DetectDelimiter(TextReader reader, int rowCount, IList<char> separators)

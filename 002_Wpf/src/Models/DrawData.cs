@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Globalization;
 using DatabaseLibrary;
 
 namespace Wpf.Models
@@ -53,10 +54,10 @@ namespace Wpf.Models
 
         public int Create()
         {
-            string x = string.Format("INSERT INTO [{0}{1}] with (tablockx, holdlock) " +
+            string x = string.Format(CultureInfo.InvariantCulture, "INSERT INTO [{0}{1}] with (tablockx, holdlock) " +
                                     "([FileSourceName],[TableName],[CreateAt]) " +
                                     "output INSERTED.DrawId " +
-                                    "VALUES (N'{2}', N'{3}', N'{4}')",
+                                    "VALUES (N'{2}', N'{3}', N'{4:yyyy-MM-ddTHH:mm:ss}')",
                                     Database.prefix, TblName, Quote(FileSourceName), Quote(TableName), CreateAt);
 
             return Database.InsertAndGetId(x);
@@ -77,11 +78,11 @@ namespace Wpf.Models
 
         public string Update()
         {
-            string x = string.Format("update [{0}{1}] set " +
+            string x = string.Format(CultureInfo.InvariantCulture, "update [{0}{1}] set " +
                                     "[FileSourceName] = N'{2}', " +
-                                    "[TableName] = N'{3}{4}', " +
-                                    "[CreateAt] = N'{5}' where [DrawId] = {6}",
-                                    Database.prefix, TblName, Quote(FileSourceName), Database.prefix, Quote(TableName), CreateAt, DrawId);
+                                    "[TableName] = N'{3}', " +
+                                    "[CreateAt] = N'{4:yyyy-MM-ddTHH:mm:ss}' where [DrawId] = {5}",
+                                    Database.prefix, TblName, Quote(FileSourceName), Quote(TableName), CreateAt, DrawId);
             return Database.ExecuteSql(x);
         }
 
@@ -134,7 +135,7 @@ namespace Wpf.Models
                 result = sqlError.Message;
                 if (transaction != null)
                 {
-                    try { transaction.Rollback(); } catch (ObjectDisposedException rbError) { result += ".\n1.1: " + rbError.Message; }
+                    try { transaction.Rollback(); } catch (InvalidOperationException rbError) { result += ".\n1.1: " + rbError.Message; }
                 }
             }
             catch (Exception e)

@@ -59,7 +59,7 @@ namespace Wpf.Models
                 result = sqlError.Message;
                 if (transaction != null)
                 {
-                    try { transaction.Rollback(); } catch (ObjectDisposedException rbError) { result += ".\n1.1: " + rbError.Message; }
+                    try { transaction.Rollback(); } catch (InvalidOperationException rbError) { result += ".\n1.1: " + rbError.Message; }
                 }
             }
             catch (Exception e)
@@ -84,7 +84,7 @@ namespace Wpf.Models
         public static DataTable GetDataFromTable(string tblName, List<int> Limit)
         {
             string x = string.Format("select * from {0} order by Id ASC OFFSET {1} ROWS FETCH NEXT {2} ROWS ONLY",
-                                    tblName, Limit[0], Limit[1]);
+                                    QuoteIdentifier(tblName), Limit[0], Limit[1]);
             return Database.GetData(x);
         }
 

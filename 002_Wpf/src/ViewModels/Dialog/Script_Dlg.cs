@@ -85,8 +85,9 @@ Set oExec=oShell.Exec(""{AppPath}"" & "" /i="" & i & "" /m="" & """""""" & m & "
                 }
                 else if (ScriptLanguageCmd == ScriptLanguage.PowerShell)
                 {
-                    // The UWP branch ignores ScriptTypeCmd, so full and short give the same line.
-                    ScriptContent = EnvHelper.IsRunningAsUwp() ? $"start shell:appsFolder\\30344LorsaRix.QuickETL_bd0ny0d62yxt0!App /{drawData.DrawId}>\"relaunch\"" : (ScriptTypeCmd == ScriptType.Full) ? $@"# Xml file to split
+                    // The UWP branch ignores ScriptTypeCmd, so full and short give the same line. Its
+                    // one argument "/id>relaunch" is single-quoted, so PowerShell passes the '>' on.
+                    ScriptContent = EnvHelper.IsRunningAsUwp() ? $"start shell:appsFolder\\30344LorsaRix.QuickETL_bd0ny0d62yxt0!App '/{drawData.DrawId}>relaunch'" : (ScriptTypeCmd == ScriptType.Full) ? $@"# Xml file to split
 $i={drawData.DrawId}
 
 $m=""relaunch""

@@ -294,11 +294,14 @@ namespace Wpf.ViewModels.Dialog
 
 		/// <summary>
 		/// Handles the row context menu. "DUP" duplicates the selected row, "DEL" asks for
-		/// confirmation and then deletes it, and "EDI" opens the edit dialog. Any other value does
-		/// nothing.
+		/// confirmation and then deletes it, and "EDI" opens the edit dialog. Any other value, or
+		/// no selected row, does nothing.
 		/// </summary>
 		private async void OnContextMenu(string p)
 		{
+			if (SelIndex < 0)
+				return;
+
 			// The table's metadata row. Its ColsAndDataType field holds a JSON list of column
 			// names and types.
 			DataTable dt = DrawTable.ReadTable(drawData.DrawId);
@@ -490,11 +493,8 @@ namespace Wpf.ViewModels.Dialog
         /// </summary>
         private async void UpdateCollection()
         {
-            new Thread(() =>
-            {
-                IsPrgRing = true;
-                ShowGrid = Visibility.Hidden;
-            }).Start();
+            IsPrgRing = true;
+            ShowGrid = Visibility.Hidden;
             // LoadData runs on a pool thread but marshals all its work to the UI dispatcher. This
             // await only keeps the caller from blocking.
             Task<String> valid = Task<string>.Factory.StartNew(() => LoadData());
@@ -556,208 +556,207 @@ namespace Wpf.ViewModels.Dialog
 									switch (x)
 									{
 										case 0:
-											// Parse uses the current culture. Text it cannot parse
-											// throws, which aborts the whole page load, and the
-											// message is returned as the error.
-											_dt = DateTime.Parse(ListData[i].ColName1);
+											// TryParse uses the current culture. An empty value, or
+											// text it cannot parse, is shown as it is.
+											if (!DateTime.TryParse(ListData[i].ColName1, out _dt)) break;
 											// Gives the month without a leading zero, a two-digit
 											// day and a four-digit year, separated by slashes.
 											ListData[i].ColName1 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 1:
-											_dt = DateTime.Parse(ListData[i].ColName2);
+											if (!DateTime.TryParse(ListData[i].ColName2, out _dt)) break;
 											ListData[i].ColName2 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 2:
-											_dt = DateTime.Parse(ListData[i].ColName3);
+											if (!DateTime.TryParse(ListData[i].ColName3, out _dt)) break;
 											ListData[i].ColName3 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 3:
-											_dt = DateTime.Parse(ListData[i].ColName4);
+											if (!DateTime.TryParse(ListData[i].ColName4, out _dt)) break;
 											ListData[i].ColName4 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 4:
-											_dt = DateTime.Parse(ListData[i].ColName5);
+											if (!DateTime.TryParse(ListData[i].ColName5, out _dt)) break;
 											ListData[i].ColName5 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 5:
-											_dt = DateTime.Parse(ListData[i].ColName6);
+											if (!DateTime.TryParse(ListData[i].ColName6, out _dt)) break;
 											ListData[i].ColName6 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 6:
-											_dt = DateTime.Parse(ListData[i].ColName7);
+											if (!DateTime.TryParse(ListData[i].ColName7, out _dt)) break;
 											ListData[i].ColName7 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 7:
-											_dt = DateTime.Parse(ListData[i].ColName8);
+											if (!DateTime.TryParse(ListData[i].ColName8, out _dt)) break;
 											ListData[i].ColName8 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 8:
-											_dt = DateTime.Parse(ListData[i].ColName9);
+											if (!DateTime.TryParse(ListData[i].ColName9, out _dt)) break;
 											ListData[i].ColName9 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 9:
-											_dt = DateTime.Parse(ListData[i].ColName10);
+											if (!DateTime.TryParse(ListData[i].ColName10, out _dt)) break;
 											ListData[i].ColName10 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 10:
-											_dt = DateTime.Parse(ListData[i].ColName11);
+											if (!DateTime.TryParse(ListData[i].ColName11, out _dt)) break;
 											ListData[i].ColName11 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 11:
-											_dt = DateTime.Parse(ListData[i].ColName12);
+											if (!DateTime.TryParse(ListData[i].ColName12, out _dt)) break;
 											ListData[i].ColName12 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 12:
-											_dt = DateTime.Parse(ListData[i].ColName13);
+											if (!DateTime.TryParse(ListData[i].ColName13, out _dt)) break;
 											ListData[i].ColName13 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 13:
-											_dt = DateTime.Parse(ListData[i].ColName14);
+											if (!DateTime.TryParse(ListData[i].ColName14, out _dt)) break;
 											ListData[i].ColName14 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 14:
-											_dt = DateTime.Parse(ListData[i].ColName15);
+											if (!DateTime.TryParse(ListData[i].ColName15, out _dt)) break;
 											ListData[i].ColName15 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 15:
-											_dt = DateTime.Parse(ListData[i].ColName16);
+											if (!DateTime.TryParse(ListData[i].ColName16, out _dt)) break;
 											ListData[i].ColName16 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 16:
-											_dt = DateTime.Parse(ListData[i].ColName17);
+											if (!DateTime.TryParse(ListData[i].ColName17, out _dt)) break;
 											ListData[i].ColName17 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 17:
-											_dt = DateTime.Parse(ListData[i].ColName18);
+											if (!DateTime.TryParse(ListData[i].ColName18, out _dt)) break;
 											ListData[i].ColName18 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 18:
-											_dt = DateTime.Parse(ListData[i].ColName19);
+											if (!DateTime.TryParse(ListData[i].ColName19, out _dt)) break;
 											ListData[i].ColName19 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 19:
-											_dt = DateTime.Parse(ListData[i].ColName20);
+											if (!DateTime.TryParse(ListData[i].ColName20, out _dt)) break;
 											ListData[i].ColName20 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 20:
-											_dt = DateTime.Parse(ListData[i].ColName21);
+											if (!DateTime.TryParse(ListData[i].ColName21, out _dt)) break;
 											ListData[i].ColName21 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 21:
-											_dt = DateTime.Parse(ListData[i].ColName22);
+											if (!DateTime.TryParse(ListData[i].ColName22, out _dt)) break;
 											ListData[i].ColName22 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 22:
-											_dt = DateTime.Parse(ListData[i].ColName23);
+											if (!DateTime.TryParse(ListData[i].ColName23, out _dt)) break;
 											ListData[i].ColName23 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 23:
-											_dt = DateTime.Parse(ListData[i].ColName24);
+											if (!DateTime.TryParse(ListData[i].ColName24, out _dt)) break;
 											ListData[i].ColName24 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 24:
-											_dt = DateTime.Parse(ListData[i].ColName25);
+											if (!DateTime.TryParse(ListData[i].ColName25, out _dt)) break;
 											ListData[i].ColName25 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 25:
-											_dt = DateTime.Parse(ListData[i].ColName26);
+											if (!DateTime.TryParse(ListData[i].ColName26, out _dt)) break;
 											ListData[i].ColName26 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 26:
-											_dt = DateTime.Parse(ListData[i].ColName27);
+											if (!DateTime.TryParse(ListData[i].ColName27, out _dt)) break;
 											ListData[i].ColName27 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 27:
-											_dt = DateTime.Parse(ListData[i].ColName28);
+											if (!DateTime.TryParse(ListData[i].ColName28, out _dt)) break;
 											ListData[i].ColName28 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 28:
-											_dt = DateTime.Parse(ListData[i].ColName29);
+											if (!DateTime.TryParse(ListData[i].ColName29, out _dt)) break;
 											ListData[i].ColName29 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 29:
-											_dt = DateTime.Parse(ListData[i].ColName30);
+											if (!DateTime.TryParse(ListData[i].ColName30, out _dt)) break;
 											ListData[i].ColName30 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 30:
-											_dt = DateTime.Parse(ListData[i].ColName31);
+											if (!DateTime.TryParse(ListData[i].ColName31, out _dt)) break;
 											ListData[i].ColName31 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 31:
-											_dt = DateTime.Parse(ListData[i].ColName32);
+											if (!DateTime.TryParse(ListData[i].ColName32, out _dt)) break;
 											ListData[i].ColName32 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 32:
-											_dt = DateTime.Parse(ListData[i].ColName33);
+											if (!DateTime.TryParse(ListData[i].ColName33, out _dt)) break;
 											ListData[i].ColName33 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 33:
-											_dt = DateTime.Parse(ListData[i].ColName34);
+											if (!DateTime.TryParse(ListData[i].ColName34, out _dt)) break;
 											ListData[i].ColName34 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 34:
-											_dt = DateTime.Parse(ListData[i].ColName35);
+											if (!DateTime.TryParse(ListData[i].ColName35, out _dt)) break;
 											ListData[i].ColName35 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 35:
-											_dt = DateTime.Parse(ListData[i].ColName36);
+											if (!DateTime.TryParse(ListData[i].ColName36, out _dt)) break;
 											ListData[i].ColName36 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 36:
-											_dt = DateTime.Parse(ListData[i].ColName37);
+											if (!DateTime.TryParse(ListData[i].ColName37, out _dt)) break;
 											ListData[i].ColName37 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 37:
-											_dt = DateTime.Parse(ListData[i].ColName38);
+											if (!DateTime.TryParse(ListData[i].ColName38, out _dt)) break;
 											ListData[i].ColName38 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 38:
-											_dt = DateTime.Parse(ListData[i].ColName39);
+											if (!DateTime.TryParse(ListData[i].ColName39, out _dt)) break;
 											ListData[i].ColName39 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 39:
-											_dt = DateTime.Parse(ListData[i].ColName40);
+											if (!DateTime.TryParse(ListData[i].ColName40, out _dt)) break;
 											ListData[i].ColName40 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 40:
-											_dt = DateTime.Parse(ListData[i].ColName41);
+											if (!DateTime.TryParse(ListData[i].ColName41, out _dt)) break;
 											ListData[i].ColName41 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 41:
-											_dt = DateTime.Parse(ListData[i].ColName42);
+											if (!DateTime.TryParse(ListData[i].ColName42, out _dt)) break;
 											ListData[i].ColName42 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 42:
-											_dt = DateTime.Parse(ListData[i].ColName43);
+											if (!DateTime.TryParse(ListData[i].ColName43, out _dt)) break;
 											ListData[i].ColName43 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 43:
-											_dt = DateTime.Parse(ListData[i].ColName44);
+											if (!DateTime.TryParse(ListData[i].ColName44, out _dt)) break;
 											ListData[i].ColName44 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 44:
-											_dt = DateTime.Parse(ListData[i].ColName45);
+											if (!DateTime.TryParse(ListData[i].ColName45, out _dt)) break;
 											ListData[i].ColName45 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 45:
-											_dt = DateTime.Parse(ListData[i].ColName46);
+											if (!DateTime.TryParse(ListData[i].ColName46, out _dt)) break;
 											ListData[i].ColName46 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 46:
-											_dt = DateTime.Parse(ListData[i].ColName47);
+											if (!DateTime.TryParse(ListData[i].ColName47, out _dt)) break;
 											ListData[i].ColName47 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 47:
-											_dt = DateTime.Parse(ListData[i].ColName48);
+											if (!DateTime.TryParse(ListData[i].ColName48, out _dt)) break;
 											ListData[i].ColName48 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 48:
-											_dt = DateTime.Parse(ListData[i].ColName49);
+											if (!DateTime.TryParse(ListData[i].ColName49, out _dt)) break;
 											ListData[i].ColName49 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										case 49:
-											_dt = DateTime.Parse(ListData[i].ColName50);
+											if (!DateTime.TryParse(ListData[i].ColName50, out _dt)) break;
 											ListData[i].ColName50 = string.Format("{0:M/dd/yyyy}", _dt);
 											break;
 										default:
