@@ -32,149 +32,149 @@ namespace Wpf.ViewModels.Dialog
 		/// Column1 to Column50 drive the visibility of the fixed grid columns. They all start
 		/// Collapsed, and LoadData sets the first N of them to Visible.
 		/// </summary>
-		public Visibility Column1 { get => _b1; set { _b1 = value; OnPropertyChanged(); } }
-		public Visibility Column2 { get => _b2; set { _b2 = value; OnPropertyChanged(); } }
-		public Visibility Column3 { get => _b3; set { _b3 = value; OnPropertyChanged(); } }
-		public Visibility Column4 { get => _b4; set { _b4 = value; OnPropertyChanged(); } }
-		public Visibility Column5 { get => _b5; set { _b5 = value; OnPropertyChanged(); } }
-		public Visibility Column6 { get => _b6; set { _b6 = value; OnPropertyChanged(); } }
-		public Visibility Column7 { get => _b7; set { _b7 = value; OnPropertyChanged(); } }
-		public Visibility Column8 { get => _b8; set { _b8 = value; OnPropertyChanged(); } }
-		public Visibility Column9 { get => _b9; set { _b9 = value; OnPropertyChanged(); } }
-		public Visibility Column10 { get => _b10; set { _b10 = value; OnPropertyChanged(); } }
-		public Visibility Column11 { get => _b11; set { _b11 = value; OnPropertyChanged(); } }
-		public Visibility Column12 { get => _b12; set { _b12 = value; OnPropertyChanged(); } }
-		public Visibility Column13 { get => _b13; set { _b13 = value; OnPropertyChanged(); } }
-		public Visibility Column14 { get => _b14; set { _b14 = value; OnPropertyChanged(); } }
-		public Visibility Column15 { get => _b15; set { _b15 = value; OnPropertyChanged(); } }
-		public Visibility Column16 { get => _b16; set { _b16 = value; OnPropertyChanged(); } }
-		public Visibility Column17 { get => _b17; set { _b17 = value; OnPropertyChanged(); } }
-		public Visibility Column18 { get => _b18; set { _b18 = value; OnPropertyChanged(); } }
-		public Visibility Column19 { get => _b19; set { _b19 = value; OnPropertyChanged(); } }
-		public Visibility Column20 { get => _b20; set { _b20 = value; OnPropertyChanged(); } }
-		public Visibility Column21 { get => _b21; set { _b21 = value; OnPropertyChanged(); } }
-		public Visibility Column22 { get => _b22; set { _b22 = value; OnPropertyChanged(); } }
-		public Visibility Column23 { get => _b23; set { _b23 = value; OnPropertyChanged(); } }
-		public Visibility Column24 { get => _b24; set { _b24 = value; OnPropertyChanged(); } }
-		public Visibility Column25 { get => _b25; set { _b25 = value; OnPropertyChanged(); } }
-		public Visibility Column26 { get => _b26; set { _b26 = value; OnPropertyChanged(); } }
-		public Visibility Column27 { get => _b27; set { _b27 = value; OnPropertyChanged(); } }
-		public Visibility Column28 { get => _b28; set { _b28 = value; OnPropertyChanged(); } }
-		public Visibility Column29 { get => _b29; set { _b29 = value; OnPropertyChanged(); } }
-		public Visibility Column30 { get => _b30; set { _b30 = value; OnPropertyChanged(); } }
-		public Visibility Column31 { get => _b31; set { _b31 = value; OnPropertyChanged(); } }
-		public Visibility Column32 { get => _b32; set { _b32 = value; OnPropertyChanged(); } }
-		public Visibility Column33 { get => _b33; set { _b33 = value; OnPropertyChanged(); } }
-		public Visibility Column34 { get => _b34; set { _b34 = value; OnPropertyChanged(); } }
-		public Visibility Column35 { get => _b35; set { _b35 = value; OnPropertyChanged(); } }
-		public Visibility Column36 { get => _b36; set { _b36 = value; OnPropertyChanged(); } }
-		public Visibility Column37 { get => _b37; set { _b37 = value; OnPropertyChanged(); } }
-		public Visibility Column38 { get => _b38; set { _b38 = value; OnPropertyChanged(); } }
-		public Visibility Column39 { get => _b39; set { _b39 = value; OnPropertyChanged(); } }
-		public Visibility Column40 { get => _b40; set { _b40 = value; OnPropertyChanged(); } }
-		public Visibility Column41 { get => _b41; set { _b41 = value; OnPropertyChanged(); } }
-		public Visibility Column42 { get => _b42; set { _b42 = value; OnPropertyChanged(); } }
-		public Visibility Column43 { get => _b43; set { _b43 = value; OnPropertyChanged(); } }
-		public Visibility Column44 { get => _b44; set { _b44 = value; OnPropertyChanged(); } }
-		public Visibility Column45 { get => _b45; set { _b45 = value; OnPropertyChanged(); } }
-		public Visibility Column46 { get => _b46; set { _b46 = value; OnPropertyChanged(); } }
-		public Visibility Column47 { get => _b47; set { _b47 = value; OnPropertyChanged(); } }
-		public Visibility Column48 { get => _b48; set { _b48 = value; OnPropertyChanged(); } }
-		public Visibility Column49 { get => _b49; set { _b49 = value; OnPropertyChanged(); } }
-		public Visibility Column50 { get => _b50; set { _b50 = value; OnPropertyChanged(); } }
+		public Visibility Column1 { get => _column1; set { _column1 = value; OnPropertyChanged(); } }
+		public Visibility Column2 { get => _column2; set { _column2 = value; OnPropertyChanged(); } }
+		public Visibility Column3 { get => _column3; set { _column3 = value; OnPropertyChanged(); } }
+		public Visibility Column4 { get => _column4; set { _column4 = value; OnPropertyChanged(); } }
+		public Visibility Column5 { get => _column5; set { _column5 = value; OnPropertyChanged(); } }
+		public Visibility Column6 { get => _column6; set { _column6 = value; OnPropertyChanged(); } }
+		public Visibility Column7 { get => _column7; set { _column7 = value; OnPropertyChanged(); } }
+		public Visibility Column8 { get => _column8; set { _column8 = value; OnPropertyChanged(); } }
+		public Visibility Column9 { get => _column9; set { _column9 = value; OnPropertyChanged(); } }
+		public Visibility Column10 { get => _column10; set { _column10 = value; OnPropertyChanged(); } }
+		public Visibility Column11 { get => _column11; set { _column11 = value; OnPropertyChanged(); } }
+		public Visibility Column12 { get => _column12; set { _column12 = value; OnPropertyChanged(); } }
+		public Visibility Column13 { get => _column13; set { _column13 = value; OnPropertyChanged(); } }
+		public Visibility Column14 { get => _column14; set { _column14 = value; OnPropertyChanged(); } }
+		public Visibility Column15 { get => _column15; set { _column15 = value; OnPropertyChanged(); } }
+		public Visibility Column16 { get => _column16; set { _column16 = value; OnPropertyChanged(); } }
+		public Visibility Column17 { get => _column17; set { _column17 = value; OnPropertyChanged(); } }
+		public Visibility Column18 { get => _column18; set { _column18 = value; OnPropertyChanged(); } }
+		public Visibility Column19 { get => _column19; set { _column19 = value; OnPropertyChanged(); } }
+		public Visibility Column20 { get => _column20; set { _column20 = value; OnPropertyChanged(); } }
+		public Visibility Column21 { get => _column21; set { _column21 = value; OnPropertyChanged(); } }
+		public Visibility Column22 { get => _column22; set { _column22 = value; OnPropertyChanged(); } }
+		public Visibility Column23 { get => _column23; set { _column23 = value; OnPropertyChanged(); } }
+		public Visibility Column24 { get => _column24; set { _column24 = value; OnPropertyChanged(); } }
+		public Visibility Column25 { get => _column25; set { _column25 = value; OnPropertyChanged(); } }
+		public Visibility Column26 { get => _column26; set { _column26 = value; OnPropertyChanged(); } }
+		public Visibility Column27 { get => _column27; set { _column27 = value; OnPropertyChanged(); } }
+		public Visibility Column28 { get => _column28; set { _column28 = value; OnPropertyChanged(); } }
+		public Visibility Column29 { get => _column29; set { _column29 = value; OnPropertyChanged(); } }
+		public Visibility Column30 { get => _column30; set { _column30 = value; OnPropertyChanged(); } }
+		public Visibility Column31 { get => _column31; set { _column31 = value; OnPropertyChanged(); } }
+		public Visibility Column32 { get => _column32; set { _column32 = value; OnPropertyChanged(); } }
+		public Visibility Column33 { get => _column33; set { _column33 = value; OnPropertyChanged(); } }
+		public Visibility Column34 { get => _column34; set { _column34 = value; OnPropertyChanged(); } }
+		public Visibility Column35 { get => _column35; set { _column35 = value; OnPropertyChanged(); } }
+		public Visibility Column36 { get => _column36; set { _column36 = value; OnPropertyChanged(); } }
+		public Visibility Column37 { get => _column37; set { _column37 = value; OnPropertyChanged(); } }
+		public Visibility Column38 { get => _column38; set { _column38 = value; OnPropertyChanged(); } }
+		public Visibility Column39 { get => _column39; set { _column39 = value; OnPropertyChanged(); } }
+		public Visibility Column40 { get => _column40; set { _column40 = value; OnPropertyChanged(); } }
+		public Visibility Column41 { get => _column41; set { _column41 = value; OnPropertyChanged(); } }
+		public Visibility Column42 { get => _column42; set { _column42 = value; OnPropertyChanged(); } }
+		public Visibility Column43 { get => _column43; set { _column43 = value; OnPropertyChanged(); } }
+		public Visibility Column44 { get => _column44; set { _column44 = value; OnPropertyChanged(); } }
+		public Visibility Column45 { get => _column45; set { _column45 = value; OnPropertyChanged(); } }
+		public Visibility Column46 { get => _column46; set { _column46 = value; OnPropertyChanged(); } }
+		public Visibility Column47 { get => _column47; set { _column47 = value; OnPropertyChanged(); } }
+		public Visibility Column48 { get => _column48; set { _column48 = value; OnPropertyChanged(); } }
+		public Visibility Column49 { get => _column49; set { _column49 = value; OnPropertyChanged(); } }
+		public Visibility Column50 { get => _column50; set { _column50 = value; OnPropertyChanged(); } }
 		public RelayCommand FormLoaded { get; private set; }
 		public ObservableCollection<CustomTable> ListData { get; private set; }
-		public string ViewResource { get => _b; set { _b = value; OnPropertyChanged(); } }
+		public string ViewResource { get => _viewResource; set { _viewResource = value; OnPropertyChanged(); } }
 		/// <summary>
 		/// Every page change re-evaluates the four navigation flags, so callers don't need to call
 		/// UpdateEnableState after setting this.
 		/// </summary>
-		public int CurrentPage { get => _b51; set { _b51 = value; OnPropertyChanged(); UpdateEnableState(); } }
-		public int NumberOfPages { get => _b52; set { _b52 = value; OnPropertyChanged(); UpdateEnableState(); } }
+		public int CurrentPage { get => _currentPage; set { _currentPage = value; OnPropertyChanged(); UpdateEnableState(); } }
+		public int NumberOfPages { get => _numberOfPages; set { _numberOfPages = value; OnPropertyChanged(); UpdateEnableState(); } }
 		/// <summary>
 		/// This is the page size. Setting it recomputes the page count, jumps back to page 1 and
 		/// reloads the grid.
 		/// </summary>
-		public int SelectedRecord { get => _b53; set { _b53 = value; OnPropertyChanged(); UpdateRecordCount(); } }
-		public bool IsFirstPage { get => _b54; set { _b54 = value; OnPropertyChanged(); } }
-		public bool IsPrevPage { get => _b55; set { _b55 = value; OnPropertyChanged(); } }
-		public bool IsNextPage { get => _b56; set { _b56 = value; OnPropertyChanged(); } }
-		public bool IsLastPage { get => _b57; set { _b57 = value; OnPropertyChanged(); } }
+		public int SelectedRecord { get => _selectedRecord; set { _selectedRecord = value; OnPropertyChanged(); UpdateRecordCount(); } }
+		public bool IsFirstPage { get => _isFirstPage; set { _isFirstPage = value; OnPropertyChanged(); } }
+		public bool IsPrevPage { get => _isPrevPage; set { _isPrevPage = value; OnPropertyChanged(); } }
+		public bool IsNextPage { get => _isNextPage; set { _isNextPage = value; OnPropertyChanged(); } }
+		public bool IsLastPage { get => _isLastPage; set { _isLastPage = value; OnPropertyChanged(); } }
 		public RelayCommand FirstPageCmd { get; private set; }
 		public RelayCommand PrevPageCmd { get; private set; }
 		public RelayCommand NextPageCmd { get; private set; }
 		public RelayCommand LastPageCmd { get; private set; }
-		public Visibility ShowPaging { get => _b58; set { _b58 = value; OnPropertyChanged(); } }
-		public Visibility ShowGrid { get => _b59; set { _b59 = value; OnPropertyChanged(); } }
-		public bool IsPrgRing { get => _b60; set { _b60 = value; OnPropertyChanged(); } }
+		public Visibility ShowPaging { get => _showPaging; set { _showPaging = value; OnPropertyChanged(); } }
+		public Visibility ShowGrid { get => _showGrid; set { _showGrid = value; OnPropertyChanged(); } }
+		public bool IsPrgRing { get => _isPrgRing; set { _isPrgRing = value; OnPropertyChanged(); } }
 		public RelayCommand<string> ContextMenuCmd { get; private set; }
 		/// <summary>
 		/// Row index of the selected item in ListData. It holds -1 when nothing is selected, and
 		/// the context-menu actions index ListData with it directly.
 		/// </summary>
-		public int SelIndex { get => _b62; set { _b62 = value; OnPropertyChanged(); } }
+		public int SelIndex { get => _selIndex; set { _selIndex = value; OnPropertyChanged(); } }
 
-		private Visibility _b1 = Visibility.Collapsed;
-		private Visibility _b2 = Visibility.Collapsed;
-		private Visibility _b3 = Visibility.Collapsed;
-		private Visibility _b4 = Visibility.Collapsed;
-		private Visibility _b5 = Visibility.Collapsed;
-		private Visibility _b6 = Visibility.Collapsed;
-		private Visibility _b7 = Visibility.Collapsed;
-		private Visibility _b8 = Visibility.Collapsed;
-		private Visibility _b9 = Visibility.Collapsed;
-		private Visibility _b10 = Visibility.Collapsed;
-		private Visibility _b11 = Visibility.Collapsed;
-		private Visibility _b12 = Visibility.Collapsed;
-		private Visibility _b13 = Visibility.Collapsed;
-		private Visibility _b14 = Visibility.Collapsed;
-		private Visibility _b15 = Visibility.Collapsed;
-		private Visibility _b16 = Visibility.Collapsed;
-		private Visibility _b17 = Visibility.Collapsed;
-		private Visibility _b18 = Visibility.Collapsed;
-		private Visibility _b19 = Visibility.Collapsed;
-		private Visibility _b20 = Visibility.Collapsed;
-		private Visibility _b21 = Visibility.Collapsed;
-		private Visibility _b22 = Visibility.Collapsed;
-		private Visibility _b23 = Visibility.Collapsed;
-		private Visibility _b24 = Visibility.Collapsed;
-		private Visibility _b25 = Visibility.Collapsed;
-		private Visibility _b26 = Visibility.Collapsed;
-		private Visibility _b27 = Visibility.Collapsed;
-		private Visibility _b28 = Visibility.Collapsed;
-		private Visibility _b29 = Visibility.Collapsed;
-		private Visibility _b30 = Visibility.Collapsed;
-		private Visibility _b31 = Visibility.Collapsed;
-		private Visibility _b32 = Visibility.Collapsed;
-		private Visibility _b33 = Visibility.Collapsed;
-		private Visibility _b34 = Visibility.Collapsed;
-		private Visibility _b35 = Visibility.Collapsed;
-		private Visibility _b36 = Visibility.Collapsed;
-		private Visibility _b37 = Visibility.Collapsed;
-		private Visibility _b38 = Visibility.Collapsed;
-		private Visibility _b39 = Visibility.Collapsed;
-		private Visibility _b40 = Visibility.Collapsed;
-		private Visibility _b41 = Visibility.Collapsed;
-		private Visibility _b42 = Visibility.Collapsed;
-		private Visibility _b43 = Visibility.Collapsed;
-		private Visibility _b44 = Visibility.Collapsed;
-		private Visibility _b45 = Visibility.Collapsed;
-		private Visibility _b46 = Visibility.Collapsed;
-		private Visibility _b47 = Visibility.Collapsed;
-		private Visibility _b48 = Visibility.Collapsed;
-		private Visibility _b49 = Visibility.Collapsed;
-		private Visibility _b50 = Visibility.Collapsed;
-		private string _b = "Source";
-		private int _b51 = 1;
-		private int _b52 = 1;
+		private Visibility _column1 = Visibility.Collapsed;
+		private Visibility _column2 = Visibility.Collapsed;
+		private Visibility _column3 = Visibility.Collapsed;
+		private Visibility _column4 = Visibility.Collapsed;
+		private Visibility _column5 = Visibility.Collapsed;
+		private Visibility _column6 = Visibility.Collapsed;
+		private Visibility _column7 = Visibility.Collapsed;
+		private Visibility _column8 = Visibility.Collapsed;
+		private Visibility _column9 = Visibility.Collapsed;
+		private Visibility _column10 = Visibility.Collapsed;
+		private Visibility _column11 = Visibility.Collapsed;
+		private Visibility _column12 = Visibility.Collapsed;
+		private Visibility _column13 = Visibility.Collapsed;
+		private Visibility _column14 = Visibility.Collapsed;
+		private Visibility _column15 = Visibility.Collapsed;
+		private Visibility _column16 = Visibility.Collapsed;
+		private Visibility _column17 = Visibility.Collapsed;
+		private Visibility _column18 = Visibility.Collapsed;
+		private Visibility _column19 = Visibility.Collapsed;
+		private Visibility _column20 = Visibility.Collapsed;
+		private Visibility _column21 = Visibility.Collapsed;
+		private Visibility _column22 = Visibility.Collapsed;
+		private Visibility _column23 = Visibility.Collapsed;
+		private Visibility _column24 = Visibility.Collapsed;
+		private Visibility _column25 = Visibility.Collapsed;
+		private Visibility _column26 = Visibility.Collapsed;
+		private Visibility _column27 = Visibility.Collapsed;
+		private Visibility _column28 = Visibility.Collapsed;
+		private Visibility _column29 = Visibility.Collapsed;
+		private Visibility _column30 = Visibility.Collapsed;
+		private Visibility _column31 = Visibility.Collapsed;
+		private Visibility _column32 = Visibility.Collapsed;
+		private Visibility _column33 = Visibility.Collapsed;
+		private Visibility _column34 = Visibility.Collapsed;
+		private Visibility _column35 = Visibility.Collapsed;
+		private Visibility _column36 = Visibility.Collapsed;
+		private Visibility _column37 = Visibility.Collapsed;
+		private Visibility _column38 = Visibility.Collapsed;
+		private Visibility _column39 = Visibility.Collapsed;
+		private Visibility _column40 = Visibility.Collapsed;
+		private Visibility _column41 = Visibility.Collapsed;
+		private Visibility _column42 = Visibility.Collapsed;
+		private Visibility _column43 = Visibility.Collapsed;
+		private Visibility _column44 = Visibility.Collapsed;
+		private Visibility _column45 = Visibility.Collapsed;
+		private Visibility _column46 = Visibility.Collapsed;
+		private Visibility _column47 = Visibility.Collapsed;
+		private Visibility _column48 = Visibility.Collapsed;
+		private Visibility _column49 = Visibility.Collapsed;
+		private Visibility _column50 = Visibility.Collapsed;
+		private string _viewResource = "Source";
+		private int _currentPage = 1;
+		private int _numberOfPages = 1;
 		/// <summary>
 		/// Default page size of 50 rows.
 		/// </summary>
-		private int _b53 = 50;
-		private bool _b54 = false;
-		private bool _b55 = false;
-		private bool _b56 = false;
-		private bool _b57 = false;
+		private int _selectedRecord = 50;
+		private bool _isFirstPage = false;
+		private bool _isPrevPage = false;
+		private bool _isNextPage = false;
+		private bool _isLastPage = false;
 		/// <summary>
 		/// Read once in the constructor. Rows added or deleted afterwards do not change it, so the
 		/// page count can drift from the table.
@@ -185,14 +185,14 @@ namespace Wpf.ViewModels.Dialog
 		/// together with the page size.
 		/// </summary>
 		private int RecordStartFrom = 0;
-		private Visibility _b58 = Visibility.Visible;
+		private Visibility _showPaging = Visibility.Visible;
 		/// <summary>
 		/// The grid stays hidden and the progress ring stays on until the first load succeeds.
 		/// </summary>
-		private Visibility _b59 = Visibility.Hidden;
-		private bool _b60 = true;
+		private Visibility _showGrid = Visibility.Hidden;
+		private bool _isPrgRing = true;
 		private readonly MetroWindow MetroWindow = Application.Current.MainWindow as MetroWindow;
-		private int _b62 = -1;
+		private int _selIndex = -1;
 
 		public ViewData_Dlg()
 		{
