@@ -37,7 +37,7 @@ namespace Wpf
         /// Starts as an unconnected default and is replaced below when saved settings exist.
         /// </summary>
         public static Database DB = new Database();
-        readonly string FileSettings = Path.Combine(Wpf.Helper.Env.CurrentPath, Wpf.Helper.Env.SettingFile);
+        readonly string FileSettings = Path.Combine(CurrentPath, SettingFile);
         readonly CancellationTokenSource cancellationToken = new CancellationTokenSource();
 
         public App()
@@ -72,10 +72,10 @@ namespace Wpf
 
             // The source folder is created at startup, so relaunch paths built from it have a
             // folder to point into.
-            Wpf.Helper.Env.PathSource = Path.Combine(Wpf.Helper.Env.CurrentPath, Wpf.Helper.Env.FolderSrource);
-            if (!Directory.Exists(Wpf.Helper.Env.PathSource))
+            PathSource = Path.Combine(CurrentPath, FolderSource);
+            if (!Directory.Exists(PathSource))
             {
-                Directory.CreateDirectory(Wpf.Helper.Env.PathSource);
+                Directory.CreateDirectory(PathSource);
             }
 
             if (Wpf.Helper.Env.EnvHelper.IsRunningAsUwp())
@@ -100,7 +100,7 @@ namespace Wpf
         /// </summary>
         private async void RelaunchJson(DrawData DrawSelected)
         {
-            string file = DrawSelected.FileSourceName = Path.Combine(Wpf.Helper.Env.CurrentPath, Wpf.Helper.Env.FolderSrource + "\\" + DrawSelected.FileSourceName);
+            string file = DrawSelected.FileSourceName = Path.Combine(CurrentPath, FolderSource + "\\" + DrawSelected.FileSourceName);
 
             if (File.Exists(file))
             {
@@ -111,7 +111,7 @@ namespace Wpf
                     if (ListColumn.Count > 0)
                     {
                         Task<string> valid = Task.Factory.StartNew(() => Func.ImportFromJson(DrawSelected, ListColumn, cancellationToken));
-                        var _res = (await valid).ToString();
+                        var _res = await valid;
                         // After cancellation no success or result text is written.
                         if (!cancellationToken.IsCancellationRequested)
                         {
@@ -220,7 +220,7 @@ namespace Wpf
         /// </summary>
         public void Relaunch(DrawData dr)
         {
-            var FileSource = Path.Combine(Wpf.Helper.Env.CurrentPath, Wpf.Helper.Env.FolderSrource + "\\" + dr.FileSourceName);
+            var FileSource = Path.Combine(CurrentPath, FolderSource + "\\" + dr.FileSourceName);
             var fileExtension = Path.GetExtension(FileSource).ToUpper();
             // The extension picks the importer; anything that is not XML, XLS,
             // XLSX or JSON is treated as delimited text.
@@ -238,18 +238,18 @@ namespace Wpf
                 RelaunchJson(dr);
             }
             else
-                OnRelaunchHandler(dr);
+                RelaunchText(dr);
         }
 
         /// <summary>
         /// Re-imports a delimited text file with its saved delimiter settings.
         /// </summary>
-        private async void OnRelaunchHandler(DrawData DrawSelected)
+        private async void RelaunchText(DrawData DrawSelected)
         {
-            string file = DrawSelected.FileSourceName = Path.Combine(Wpf.Helper.Env.CurrentPath, Wpf.Helper.Env.FolderSrource + "\\" + DrawSelected.FileSourceName);
+            string file = DrawSelected.FileSourceName = Path.Combine(CurrentPath, FolderSource + "\\" + DrawSelected.FileSourceName);
             // A tab maps to slot 4 of the delimiter list. A delimiter missing from the list gives
             // -1 and is detected from the file instead.
-            int ind = DrawSelected.Delimiter.Equals(Wpf.Helper.Env.tab) ? 4 : Wpf.Helper.Env.StrDelimiters.FindIndex(s => s == DrawSelected.Delimiter);
+            int ind = DrawSelected.Delimiter.Equals(tab) ? 4 : StrDelimiters.FindIndex(s => s == DrawSelected.Delimiter);
             // '\0' means no delimiter was found and stops the import below.
             char CurrDelimiters = '\0';
             var ListColumn = JsonConvert.DeserializeObject<ObservableCollection<DrawTable>>(DrawSelected.ColsAndDataType);
@@ -286,7 +286,7 @@ namespace Wpf
                     }
 
                     Task<string> valid = Task.Factory.StartNew(() => Func.ImportProcess(DrawSelected, ListColumn, cancellationToken));
-                    var _res = (await valid).ToString();
+                    var _res = await valid;
                     // Unlike the JSON and XML paths, this result is written even after
                     // cancellation.
                     ConnectDb_VM.RelaunchMsg = !string.IsNullOrEmpty(_res) ? _res : Func.Lang("relaunch_success");
@@ -302,7 +302,7 @@ namespace Wpf
 
         private async void RelaunchXml(DrawData DrawSelected)
         {
-            string file = DrawSelected.FileSourceName = Path.Combine(Wpf.Helper.Env.CurrentPath, Wpf.Helper.Env.FolderSrource + "\\" + DrawSelected.FileSourceName);
+            string file = DrawSelected.FileSourceName = Path.Combine(CurrentPath, FolderSource + "\\" + DrawSelected.FileSourceName);
             if (File.Exists(file))
             {
                 try
@@ -311,7 +311,7 @@ namespace Wpf
                     if (ListColumn.Count > 0)
                     {
                         Task<string> valid = Task.Factory.StartNew(() => Func.XmlImportProcess(DrawSelected, ListColumn, cancellationToken));
-                        var _res = (await valid).ToString();
+                        var _res = await valid;
                         if (!cancellationToken.IsCancellationRequested)
                         {
                             ConnectDb_VM.RelaunchMsg = !string.IsNullOrEmpty(_res) ? _res : Func.Lang("relaunch_success");
@@ -332,7 +332,7 @@ namespace Wpf
         /// </summary>
         private async void RelaunchExcel(DrawData DrawSelected)
         {
-            string file = Path.Combine(Wpf.Helper.Env.CurrentPath, Wpf.Helper.Env.FolderSrource + "\\" + DrawSelected.FileSourceName);
+            string file = Path.Combine(CurrentPath, FolderSource + "\\" + DrawSelected.FileSourceName);
             if (File.Exists(file))
             {
                 try
@@ -372,7 +372,7 @@ namespace Wpf
                     if (ListColumn.Count > 0)
                     {
                         Task<string> valid = Task.Factory.StartNew(() => Func.ImportFromExcel(DrawSelected, ListColumn, cancellationToken, dataTable));
-                        var _res = (await valid).ToString();
+                        var _res = await valid;
                         ConnectDb_VM.RelaunchMsg = !string.IsNullOrEmpty(_res) ? _res : Func.Lang("relaunch_success");
                     }
                 }

@@ -17,11 +17,11 @@ namespace Wpf.Helper
         /// </summary>
         public static string CurrentPath = AppDomain.CurrentDomain.BaseDirectory;
         public static string SettingFile = "Settings.json";
-        public static string FolderSrource = "Source";
+        public static string FolderSource = "Source";
         /// <summary>
         /// Where each imported file is copied, so that a relaunch finds it by name.
         /// </summary>
-        public static string PathSource = Path.Combine(CurrentPath, FolderSrource);
+        public static string PathSource = Path.Combine(CurrentPath, FolderSource);
 
         /// <summary>
         /// Saved as the delimiter of a tab-delimited import; the tab itself, so that a relaunch

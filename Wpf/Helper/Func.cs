@@ -724,14 +724,14 @@ namespace Wpf.Helper
 					tfp.Delimiters = new string[] { delimiterType };
 					tfp.HasFieldsEnclosedInQuotes = true;
 					bool isBreak = false;
-					bool isHederColumn = drawData.HeaderColumn;
+					bool isHeaderColumn = drawData.HeaderColumn;
 					while (!isBreak && !tfp.EndOfData && !cts.IsCancellationRequested)
 					{
 						string[] line = tfp.ReadFields();
 
-						if (isHederColumn)
+						if (isHeaderColumn)
 						{
-							isHederColumn = false;
+							isHeaderColumn = false;
 							continue;
 						}
 

@@ -498,7 +498,7 @@ namespace Wpf.ViewModels.Dialog
             // LoadData runs on a pool thread but marshals all its work to the UI dispatcher. This
             // await only keeps the caller from blocking.
             Task<String> valid = Task<string>.Factory.StartNew(() => LoadData());
-            String _res = (await valid).ToString();
+            String _res = await valid;
             if (!string.IsNullOrEmpty(_res))
             {
                 var mySettings = new MetroDialogSettings()
