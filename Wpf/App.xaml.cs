@@ -110,8 +110,7 @@ namespace Wpf
                     // An empty saved column list imports nothing and leaves the message unchanged.
                     if (ListColumn.Count > 0)
                     {
-                        Task<string> valid = Task.Factory.StartNew(() => Func.ImportFromJson(DrawSelected, ListColumn, cancellationToken));
-                        var _res = await valid;
+                        var _res = await Task.Factory.StartNew(() => Func.ImportFromJson(DrawSelected, ListColumn, cancellationToken));
                         // After cancellation no success or result text is written.
                         if (!cancellationToken.IsCancellationRequested)
                         {
@@ -285,8 +284,7 @@ namespace Wpf
                         return;
                     }
 
-                    Task<string> valid = Task.Factory.StartNew(() => Func.ImportProcess(DrawSelected, ListColumn, cancellationToken));
-                    var _res = await valid;
+                    var _res = await Task.Factory.StartNew(() => Func.ImportProcess(DrawSelected, ListColumn, cancellationToken));
                     // Unlike the JSON and XML paths, this result is written even after
                     // cancellation.
                     ConnectDb_VM.RelaunchMsg = !string.IsNullOrEmpty(_res) ? _res : Func.Lang("relaunch_success");
@@ -310,8 +308,7 @@ namespace Wpf
                     var ListColumn = JsonConvert.DeserializeObject<ObservableCollection<DrawTable>>(DrawSelected.ColsAndDataType);
                     if (ListColumn.Count > 0)
                     {
-                        Task<string> valid = Task.Factory.StartNew(() => Func.XmlImportProcess(DrawSelected, ListColumn, cancellationToken));
-                        var _res = await valid;
+                        var _res = await Task.Factory.StartNew(() => Func.XmlImportProcess(DrawSelected, ListColumn, cancellationToken));
                         if (!cancellationToken.IsCancellationRequested)
                         {
                             ConnectDb_VM.RelaunchMsg = !string.IsNullOrEmpty(_res) ? _res : Func.Lang("relaunch_success");
@@ -371,8 +368,7 @@ namespace Wpf
 
                     if (ListColumn.Count > 0)
                     {
-                        Task<string> valid = Task.Factory.StartNew(() => Func.ImportFromExcel(DrawSelected, ListColumn, cancellationToken, dataTable));
-                        var _res = await valid;
+                        var _res = await Task.Factory.StartNew(() => Func.ImportFromExcel(DrawSelected, ListColumn, cancellationToken, dataTable));
                         ConnectDb_VM.RelaunchMsg = !string.IsNullOrEmpty(_res) ? _res : Func.Lang("relaunch_success");
                     }
                 }

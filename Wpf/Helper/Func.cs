@@ -549,7 +549,7 @@ namespace Wpf.Helper
 								{
 									if (xNode.NodeType == XmlNodeType.Element)
 									{
-										tmp.Add(BuildStructureColumn(xNode.InnerXml.ToString().Replace("\r\n", string.Empty), ListCols[x1]));
+										tmp.Add(BuildStructureColumn(xNode.InnerXml.Replace("\r\n", string.Empty), ListCols[x1]));
 										x1++;
 									}
 								}
@@ -574,7 +574,7 @@ namespace Wpf.Helper
 									{
 										if (xNode.NodeType == XmlNodeType.Element && x1 < ListCols.Count)
 										{
-											tmp.Add(BuildStructureColumn(xNode.InnerXml.ToString().Replace("\r\n", string.Empty), ListCols[x1]));
+											tmp.Add(BuildStructureColumn(xNode.InnerXml.Replace("\r\n", string.Empty), ListCols[x1]));
 											x1++;
 										}
 									}
@@ -587,9 +587,7 @@ namespace Wpf.Helper
 						if (listSqlStr.Count >= 500)
 						{
 							string sql = "insert into [" + drawData.TableName + "] (" + string.Join(",", listFieldStruct.ToArray()) + ") values " + string.Join(",", listSqlStr.ToArray());
-							string sqlExec = ExecuteSql(sql);
-
-							if (!string.IsNullOrEmpty(sqlExec))
+							if (!string.IsNullOrEmpty(ExecuteSql(sql)))
 							{
 								isBreak = true;
 								msg = Msg;
@@ -626,7 +624,6 @@ namespace Wpf.Helper
 			for (int a = 0; a < line.Length; a++)
 			{
 				string b = string.Empty;
-				bool isValidBit = false;
 				string value = line[a];
 
 				switch (ListCols[a].SqlType)
@@ -640,9 +637,7 @@ namespace Wpf.Helper
 						b = long.TryParse(value, out long maxLong) ? string.Format("{0}", maxLong) : "0";
 						break;
 					case SQLType.bit:
-						isValidBit = bool.TryParse(value, out bool maxBit);
-						int maxBit1 = maxBit ? 1 : 0;
-						b = isValidBit ? string.Format("{0}", maxBit1) : SqlLiteral(value);
+						b = bool.TryParse(value, out bool maxBit) ? (maxBit ? "1" : "0") : SqlLiteral(value);
 						break;
 					case SQLType.@float:
 						value = string.IsNullOrEmpty(value) ? "0" : value;
@@ -738,8 +733,7 @@ namespace Wpf.Helper
 						if (listSqlStr.Count + line.Length >= 500)
 						{
 							string sql = "insert into [" + drawData.TableName + "] (" + string.Join(",", listFieldStruct.ToArray()) + ") values " + string.Join(",", listSqlStr.ToArray());
-							string sqlExec = ExecuteSql(sql);
-							if (!string.IsNullOrEmpty(sqlExec))
+							if (!string.IsNullOrEmpty(ExecuteSql(sql)))
 							{
 								isBreak = true;
 								msg = Msg;
@@ -769,8 +763,7 @@ namespace Wpf.Helper
 
 		public static SQLType ParseDataType(string o)
 		{
-			SQLType s = SQLType.text;
-			return Microsoft.VisualBasic.Information.IsNumeric(o) ? (int.TryParse(o, out _) || decimal.TryParse(o, out _)) && (o.Contains(",") || o.Contains(".")) ? SQLType.@decimal : SQLType.@float : IsValidDate(o.Replace("-", "/"), DateTimeOffsetFormats, true) ? SQLType.datetimeoffset : IsValidDate(o.Replace("-", "/"), DateTimeFormats, false) ? SQLType.datetime : IsValidDate(o.Replace("-", "/"), DateFormats, false) ? SQLType.date : Guid.TryParse(o, out _) ? SQLType.uniqueidentifier : bool.TryParse(o, out _) ? SQLType.bit : s;
+			return Microsoft.VisualBasic.Information.IsNumeric(o) ? (int.TryParse(o, out _) || decimal.TryParse(o, out _)) && (o.Contains(",") || o.Contains(".")) ? SQLType.@decimal : SQLType.@float : IsValidDate(o.Replace("-", "/"), DateTimeOffsetFormats, true) ? SQLType.datetimeoffset : IsValidDate(o.Replace("-", "/"), DateTimeFormats, false) ? SQLType.datetime : IsValidDate(o.Replace("-", "/"), DateFormats, false) ? SQLType.date : Guid.TryParse(o, out _) ? SQLType.uniqueidentifier : bool.TryParse(o, out _) ? SQLType.bit : SQLType.text;
 		}
 
 		public static char DetectDelimiter(TextReader reader, int rowCount, IList<char> separators)

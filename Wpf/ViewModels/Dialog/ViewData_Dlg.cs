@@ -440,7 +440,7 @@ namespace Wpf.ViewModels.Dialog
 			RecordStartFrom = 0;
 			// Example: 120 rows at 50 per page gives ceil(2.4) = 3 pages. A size of 0 would give
 			// Infinity or NaN before the int cast.
-			NumberOfPages = (int)Math.Ceiling((double)TotalRecords / (double)SelectedRecord);
+			NumberOfPages = (int)Math.Ceiling((double)TotalRecords / SelectedRecord);
 			// An empty table yields 0 pages. That is clamped to 1 so the "page 1 of N" display
 			// stays meaningful.
 			NumberOfPages = NumberOfPages == 0 ? 1 : NumberOfPages;
@@ -497,8 +497,7 @@ namespace Wpf.ViewModels.Dialog
             ShowGrid = Visibility.Hidden;
             // LoadData runs on a pool thread but marshals all its work to the UI dispatcher. This
             // await only keeps the caller from blocking.
-            Task<String> valid = Task<string>.Factory.StartNew(() => LoadData());
-            String _res = await valid;
+            String _res = await Task<string>.Factory.StartNew(() => LoadData());
             if (!string.IsNullOrEmpty(_res))
             {
                 var mySettings = new MetroDialogSettings()
