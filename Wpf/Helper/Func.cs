@@ -40,7 +40,7 @@ namespace Wpf.Helper
 				return msg;
 			try
 			{
-				string rootName = drawData.FileSourceName;
+				string sourceFile = drawData.FileSourceName;
 				drawData.FileSourceName = drawData.TableName.Replace(prefix, "");
 				drawData.TableName = drawData.TableName.Replace(".", "_");
 
@@ -58,15 +58,15 @@ namespace Wpf.Helper
 				List<string> listSqlStr = new();
 				Dictionary<string, string> options = JsonConvert.DeserializeObject<Dictionary<string, string>>(drawData.Delimiter);
 
-				using StreamReader sr = new(rootName);
+				using StreamReader sr = new(sourceFile);
 				using JsonTextReader reader = new(sr);
 				JToken root = JToken.Load(reader);
 				List<string> tmp = new();
-				if (options["JsonType"] == JTokenType.Object.ToString() && root is JObject delimiterType)
+				if (options["JsonType"] == JTokenType.Object.ToString() && root is JObject rootObject)
 				{
 					if (options["Option"] == OptsJson.Sel.ToString())
 					{
-						foreach (JProperty item in delimiterType.Properties())
+						foreach (JProperty item in rootObject.Properties())
 						{
 							if (item.Name != options["PropName"])
 								continue;
@@ -192,7 +192,7 @@ namespace Wpf.Helper
 					{
 						tmp.Clear();
 						int x1 = 0;
-						foreach (JProperty item in delimiterType.Properties())
+						foreach (JProperty item in rootObject.Properties())
 						{
 							tmp.Add(BuildStructureColumn(item.Value.ToString(), ListCols[x1]));
 							x1++;
@@ -210,15 +210,15 @@ namespace Wpf.Helper
 						}
 					}
 				}
-				else if (options["JsonType"] == JTokenType.Array.ToString() && root is JArray item)
+				else if (options["JsonType"] == JTokenType.Array.ToString() && root is JArray rootArray)
 				{
 					int x1 = 0;
 					if (options["Option"] == OptsJson.Val.ToString() || options["Option"] == OptsJson.Obj.ToString())
 					{
 						tmp.Clear();
-						for (int i = 0; i < item.Count; i++)
+						for (int i = 0; i < rootArray.Count; i++)
 						{
-							tmp.Add(BuildStructureColumn(item[i].ToString(), ListCols[x1]));
+							tmp.Add(BuildStructureColumn(rootArray[i].ToString(), ListCols[x1]));
 							x1++;
 						}
 
@@ -237,9 +237,9 @@ namespace Wpf.Helper
 					else if (options["Option"] == OptsJson.Arr.ToString())
 					{
 						tmp.Clear();
-						for (int i = 0; i < item.Count; i++)
+						for (int i = 0; i < rootArray.Count; i++)
 						{
-							if (item[i] is JArray item2)
+							if (rootArray[i] is JArray item2)
 							{
 								tmp.Clear();
 								for (int a = 0; a < item2.Count; a++)
@@ -271,9 +271,9 @@ namespace Wpf.Helper
 					else if (options["Option"] == OptsJson.Att.ToString())
 					{
 						tmp.Clear();
-						for (int i = 0; i < item.Count; i++)
+						for (int i = 0; i < rootArray.Count; i++)
 						{
-							if (item[i] is JObject item2)
+							if (rootArray[i] is JObject item2)
 							{
 								tmp.Clear();
 								int x2 = 0;
@@ -432,52 +432,52 @@ namespace Wpf.Helper
 			{
 				case SQLType.@decimal:
 					i = string.IsNullOrEmpty(i) ? "0" : i.Replace(",", ".");
-					return decimal.TryParse(i, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal maxDecimal) ? string.Format(CultureInfo.InvariantCulture, "{0}", maxDecimal) : SqlLiteral(i);
+					return decimal.TryParse(i, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal decimalValue) ? string.Format(CultureInfo.InvariantCulture, "{0}", decimalValue) : SqlLiteral(i);
 				case SQLType.bigint:
 					i = string.IsNullOrEmpty(i) ? "0" : i;
-					return long.TryParse(i, out long maxLong) ? string.Format("{0}", maxLong) : "0";
+					return long.TryParse(i, out long longValue) ? string.Format("{0}", longValue) : "0";
 				case SQLType.bit:
-					return bool.TryParse(i, out bool maxBit) ? (maxBit ? "1" : "0") : SqlLiteral(i);
+					return bool.TryParse(i, out bool bitValue) ? (bitValue ? "1" : "0") : SqlLiteral(i);
 				case SQLType.@float:
 					i = string.IsNullOrEmpty(i) ? "0" : i;
-					return double.TryParse(i, out double maxFloat) ? string.Format(CultureInfo.InvariantCulture, "{0}", maxFloat) : SqlLiteral(i);
+					return double.TryParse(i, out double floatValue) ? string.Format(CultureInfo.InvariantCulture, "{0}", floatValue) : SqlLiteral(i);
 				case SQLType.@int:
 					i = string.IsNullOrEmpty(i) ? "0" : i;
-					return int.TryParse(i, out int maxInt) ? string.Format("{0}", maxInt) : SqlLiteral(i);
+					return int.TryParse(i, out int intValue) ? string.Format("{0}", intValue) : SqlLiteral(i);
 				case SQLType.real:
 					i = string.IsNullOrEmpty(i) ? "0" : i;
-					return float.TryParse(i, out float maxReal) ? string.Format(CultureInfo.InvariantCulture, "{0}", maxReal) : SqlLiteral(i);
+					return float.TryParse(i, out float realValue) ? string.Format(CultureInfo.InvariantCulture, "{0}", realValue) : SqlLiteral(i);
 				case SQLType.date:
 					i = string.IsNullOrEmpty(i) ? DateTime.Now.ToString() : i;
-					return DateTime.TryParseExact(i.Replace("-", "/"), DateFormats, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime maxDate) ? string.Format("'{0}/{1}/{2}'", maxDate.Year, maxDate.Month, maxDate.Day) : "'" + i.Replace("'", "''") + "'";
+					return DateTime.TryParseExact(i.Replace("-", "/"), DateFormats, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime dateValue) ? string.Format("'{0}/{1}/{2}'", dateValue.Year, dateValue.Month, dateValue.Day) : "'" + i.Replace("'", "''") + "'";
 				case SQLType.datetime:
 					i = string.IsNullOrEmpty(i) ? DateTime.Now.ToString() : i;
-					return DateTime.TryParse(i.Replace("-", "/"), out DateTime maxDateTime) ? (i.Contains("AM") || i.Contains("PM")) ? string.Format(CultureInfo.InvariantCulture, "'{0:yyyy-MM-dd hh:mm:ss tt}'", maxDateTime) : string.Format(CultureInfo.InvariantCulture, "'{0:yyyy-MM-dd HH:mm:ss}'", maxDateTime) : "'" + i.Replace("'", "''") + "'";
+					return DateTime.TryParse(i.Replace("-", "/"), out DateTime dateTimeValue) ? (i.Contains("AM") || i.Contains("PM")) ? string.Format(CultureInfo.InvariantCulture, "'{0:yyyy-MM-dd hh:mm:ss tt}'", dateTimeValue) : string.Format(CultureInfo.InvariantCulture, "'{0:yyyy-MM-dd HH:mm:ss}'", dateTimeValue) : "'" + i.Replace("'", "''") + "'";
 				case SQLType.smallint:
 					i = string.IsNullOrEmpty(i) ? "0" : i;
-					return short.TryParse(i, out short maxSmallInt) ? string.Format("{0}", maxSmallInt) : SqlLiteral(i);
+					return short.TryParse(i, out short smallIntValue) ? string.Format("{0}", smallIntValue) : SqlLiteral(i);
 				case SQLType.datetimeoffset:
 					i = string.IsNullOrEmpty(i) ? new DateTimeOffset(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second,  new TimeSpan(1, 0, 0)).ToString() : i;
-					DateTimeOffset maxDateTimeOffset = new();
+					DateTimeOffset dateTimeOffsetValue = new();
 					bool success = true;
 					try
 					{
-						maxDateTimeOffset = DateTimeOffset.ParseExact(i.Replace("-", "/"), DateTimeOffsetFormats, CultureInfo.InvariantCulture.DateTimeFormat, DateTimeStyles.None);
+						dateTimeOffsetValue = DateTimeOffset.ParseExact(i.Replace("-", "/"), DateTimeOffsetFormats, CultureInfo.InvariantCulture.DateTimeFormat, DateTimeStyles.None);
 					}
 					catch
 					{
 						success = false;
 					}
-					return success ? string.Format(CultureInfo.InvariantCulture, "'{0:yyyy-MM-ddTHH:mm:sszzz}'", maxDateTimeOffset) : "'" + i.Replace("'", "''") + "'";
+					return success ? string.Format(CultureInfo.InvariantCulture, "'{0:yyyy-MM-ddTHH:mm:sszzz}'", dateTimeOffsetValue) : "'" + i.Replace("'", "''") + "'";
 				case SQLType.time:
 					i = string.IsNullOrEmpty(i) ? new TimeSpan(DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second).ToString() : i;
-					return TimeSpan.TryParse(i, out TimeSpan maxTime) ? string.Format("'{0}'", maxTime) : "'" + i.Replace("'", "''") + "'";
+					return TimeSpan.TryParse(i, out TimeSpan timeValue) ? string.Format("'{0}'", timeValue) : "'" + i.Replace("'", "''") + "'";
 				case SQLType.uniqueidentifier:
 					i = string.IsNullOrEmpty(i) ? Guid.NewGuid().ToString() : i;
-					return Guid.TryParse(i, out Guid maxGuid) ? string.Format("'{0}'", maxGuid) : SqlLiteral(i);
+					return Guid.TryParse(i, out Guid guidValue) ? string.Format("'{0}'", guidValue) : SqlLiteral(i);
 				case SQLType.tinyint:
 					i = string.IsNullOrEmpty(i) ? "0" : i;
-					return byte.TryParse(i, out byte maxTinyInt) ? string.Format("{0}", maxTinyInt) : SqlLiteral(i);
+					return byte.TryParse(i, out byte tinyIntValue) ? string.Format("{0}", tinyIntValue) : SqlLiteral(i);
 				default:
 					return "N'" + i.Replace("'", "''") + "'";
 			}
@@ -491,7 +491,7 @@ namespace Wpf.Helper
 			if (cts.IsCancellationRequested)
 				return msg;
 
-			string rootName = drawData.FileSourceName;
+			string sourceFile = drawData.FileSourceName;
 			string delimiterType = drawData.Delimiter;
 			drawData.FileSourceName = drawData.TableName.Replace(prefix, "");
 			drawData.TableName = drawData.TableName.Replace(".", "_");
@@ -510,7 +510,7 @@ namespace Wpf.Helper
 				msg = DrawTable.CreateDrawTable(listCreateTable, drawData);
 
 				List<string> listSqlStr = new();
-				if (string.IsNullOrEmpty(msg) && File.Exists(rootName))
+				if (string.IsNullOrEmpty(msg) && File.Exists(sourceFile))
 				{
 					XmlReaderSettings xmlReaderSettings = new()
 					{
@@ -518,7 +518,7 @@ namespace Wpf.Helper
 						IgnoreComments = true, // Ignore Comments <!-- -->
 						IgnoreProcessingInstructions = true // Ignore <? ?>
 					};
-					using XmlReader reader = XmlReader.Create(rootName, xmlReaderSettings);
+					using XmlReader reader = XmlReader.Create(sourceFile, xmlReaderSettings);
 					reader.MoveToContent();
 					bool isBreak = false;
 					Dictionary<string, string> options = JsonConvert.DeserializeObject<Dictionary<string, string>>(drawData.Delimiter);
@@ -630,54 +630,54 @@ namespace Wpf.Helper
 				{
 					case SQLType.@decimal:
 						value = string.IsNullOrEmpty(value) ? "0" : value.Replace(",", ".");
-						b = decimal.TryParse(value, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal maxDecimal) ? string.Format(CultureInfo.InvariantCulture, "{0}", maxDecimal) : SqlLiteral(value);
+						b = decimal.TryParse(value, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal decimalValue) ? string.Format(CultureInfo.InvariantCulture, "{0}", decimalValue) : SqlLiteral(value);
 						break;
 					case SQLType.bigint:
 						value = string.IsNullOrEmpty(value) ? "0" : value;
-						b = long.TryParse(value, out long maxLong) ? string.Format("{0}", maxLong) : "0";
+						b = long.TryParse(value, out long longValue) ? string.Format("{0}", longValue) : "0";
 						break;
 					case SQLType.bit:
-						b = bool.TryParse(value, out bool maxBit) ? (maxBit ? "1" : "0") : SqlLiteral(value);
+						b = bool.TryParse(value, out bool bitValue) ? (bitValue ? "1" : "0") : SqlLiteral(value);
 						break;
 					case SQLType.@float:
 						value = string.IsNullOrEmpty(value) ? "0" : value;
-						b = double.TryParse(value, out double maxFloat) ? string.Format(CultureInfo.InvariantCulture, "{0}", maxFloat) : SqlLiteral(value);
+						b = double.TryParse(value, out double floatValue) ? string.Format(CultureInfo.InvariantCulture, "{0}", floatValue) : SqlLiteral(value);
 						break;
 					case SQLType.@int:
 						value = string.IsNullOrEmpty(value) ? "0" : value;
-						b = int.TryParse(value, out int maxInt) ? string.Format("{0}", maxInt) : SqlLiteral(value);
+						b = int.TryParse(value, out int intValue) ? string.Format("{0}", intValue) : SqlLiteral(value);
 						break;
 					case SQLType.real:
 						value = string.IsNullOrEmpty(value) ? "0" : value;
-						b = float.TryParse(value, out float maxReal) ? string.Format(CultureInfo.InvariantCulture, "{0}", maxReal) : SqlLiteral(value);
+						b = float.TryParse(value, out float realValue) ? string.Format(CultureInfo.InvariantCulture, "{0}", realValue) : SqlLiteral(value);
 						break;
 					case SQLType.date:
 						value = string.IsNullOrEmpty(value) ? DateTime.Now.ToString() : value;
-						b = DateTime.TryParse(value, out DateTime maxDate) ? string.Format(CultureInfo.InvariantCulture, "'{0:yyyy-MM-ddTHH:mm:ss}'", maxDate) : "'" + value.Replace("'", "''") + "'";
+						b = DateTime.TryParse(value, out DateTime dateValue) ? string.Format(CultureInfo.InvariantCulture, "'{0:yyyy-MM-ddTHH:mm:ss}'", dateValue) : "'" + value.Replace("'", "''") + "'";
 						break;
 					case SQLType.datetime:
 						value = string.IsNullOrEmpty(value) ? DateTime.Now.ToString() : value;
-						b = DateTime.TryParse(value, out DateTime maxDateTime) ? string.Format(CultureInfo.InvariantCulture, "'{0:yyyy-MM-ddTHH:mm:ss}'", maxDateTime) : "'" + value.Replace("'", "''") + "'";
+						b = DateTime.TryParse(value, out DateTime dateTimeValue) ? string.Format(CultureInfo.InvariantCulture, "'{0:yyyy-MM-ddTHH:mm:ss}'", dateTimeValue) : "'" + value.Replace("'", "''") + "'";
 						break;
 					case SQLType.smallint:
 						value = string.IsNullOrEmpty(value) ? "0" : value;
-						b = short.TryParse(value, out short maxSmallInt) ? string.Format("{0}", maxSmallInt) : SqlLiteral(value);
+						b = short.TryParse(value, out short smallIntValue) ? string.Format("{0}", smallIntValue) : SqlLiteral(value);
 						break;
 					case SQLType.datetimeoffset:
 						value = string.IsNullOrEmpty(value) ? new DateTimeOffset(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second, new TimeSpan(1, 0, 0)).ToString() : value;
-						b = DateTimeOffset.TryParse(value, out DateTimeOffset maxDateTimeOffset) ? string.Format(CultureInfo.InvariantCulture, "'{0:yyyy-MM-ddTHH:mm:sszzz}'", maxDateTimeOffset) : "'" + value.Replace("'", "''") + "'";
+						b = DateTimeOffset.TryParse(value, out DateTimeOffset dateTimeOffsetValue) ? string.Format(CultureInfo.InvariantCulture, "'{0:yyyy-MM-ddTHH:mm:sszzz}'", dateTimeOffsetValue) : "'" + value.Replace("'", "''") + "'";
 						break;
 					case SQLType.time:
 						value = string.IsNullOrEmpty(value) ? new TimeSpan(DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second).ToString() : value;
-						b = TimeSpan.TryParse(value, out TimeSpan maxTime) ? string.Format("'{0}'", maxTime) : "'" + value.Replace("'", "''") + "'";
+						b = TimeSpan.TryParse(value, out TimeSpan timeValue) ? string.Format("'{0}'", timeValue) : "'" + value.Replace("'", "''") + "'";
 						break;
 					case SQLType.uniqueidentifier:
 						value = string.IsNullOrEmpty(value) ? Guid.NewGuid().ToString() : value;
-						b = Guid.TryParse(value, out Guid maxGuid) ? string.Format("'{0}'", maxGuid) : SqlLiteral(value);
+						b = Guid.TryParse(value, out Guid guidValue) ? string.Format("'{0}'", guidValue) : SqlLiteral(value);
 						break;
 					case SQLType.tinyint:
 						value = string.IsNullOrEmpty(value) ? "0" : value;
-						b = byte.TryParse(value, out byte maxTinyInt) ? string.Format("{0}", maxTinyInt) : SqlLiteral(value);
+						b = byte.TryParse(value, out byte tinyIntValue) ? string.Format("{0}", tinyIntValue) : SqlLiteral(value);
 						break;
 					default:
 						b = "N'" + value.Replace("'", "''") + "'";
@@ -691,7 +691,7 @@ namespace Wpf.Helper
 
 		public static string ImportProcess(DrawData drawData, ObservableCollection<DrawTable> ListCols, CancellationTokenSource cts)
 		{
-			string rootName = drawData.FileSourceName;
+			string sourceFile = drawData.FileSourceName;
 			string delimiterType = drawData.Delimiter;
 			drawData.FileSourceName = drawData.TableName.Replace(prefix, "");
 			drawData.TableName = drawData.TableName.Replace(".", "_");
@@ -710,10 +710,10 @@ namespace Wpf.Helper
 
 				msg = DrawTable.CreateDrawTable(listCreateTable, drawData);
 
-				if (string.IsNullOrEmpty(msg) && File.Exists(rootName))
+				if (string.IsNullOrEmpty(msg) && File.Exists(sourceFile))
 				{
 					List<string> listSqlStr = new();
-					using StreamReader sr = new(rootName);
+					using StreamReader sr = new(sourceFile);
 					using TextFieldParser tfp = new(sr);
 					tfp.TrimWhiteSpace = true;
 					tfp.Delimiters = new string[] { delimiterType };
