@@ -27,26 +27,26 @@ namespace Wpf.Models
 
         public static int DuplicateRow(int rowId, string tblName, List<string> lstCols)
         {
-            string x = string.Format("SET IDENTITY_INSERT {0} ON; " +
+            string sql = string.Format("SET IDENTITY_INSERT {0} ON; " +
                 "insert into {1}(Id,{2}) " +
                 "OUTPUT INSERTED.Id " +
                 "select (select MAX(Id)+1 from {3}),{4} from {5} where Id = {6}; " +
                 "SET IDENTITY_INSERT {7} OFF;",
                 tblName, tblName, string.Join(",", lstCols.ToArray()), tblName, string.Join(",", lstCols.ToArray()), tblName, rowId, tblName);
 
-            return Database.InsertAndGetId(x);
+            return Database.InsertAndGetId(sql);
         }
 
         public static string Delete(int _rowid, string tblName)
         {
-            string x = string.Format("delete from {0} where Id = {1}", tblName, _rowid);
-            return Database.ExecuteSql(x);
+            string sql = string.Format("delete from {0} where Id = {1}", tblName, _rowid);
+            return Database.ExecuteSql(sql);
         }
 
         public static string Update(int _rowid, string tblName, List<string> lstfield)
         {
-            string x = string.Format("update {0} set {1} where Id = {2}", tblName, string.Join(",", lstfield.ToArray()), _rowid);
-            return Database.ExecuteSql(x);
+            string sql = string.Format("update {0} set {1} where Id = {2}", tblName, string.Join(",", lstfield.ToArray()), _rowid);
+            return Database.ExecuteSql(sql);
         }
     }
 }

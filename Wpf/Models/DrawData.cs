@@ -54,54 +54,54 @@ namespace Wpf.Models
 
         public int Create()
         {
-            string x = string.Format(CultureInfo.InvariantCulture, "INSERT INTO [{0}{1}] with (tablockx, holdlock) " +
+            string sql = string.Format(CultureInfo.InvariantCulture, "INSERT INTO [{0}{1}] with (tablockx, holdlock) " +
                                     "([FileSourceName],[TableName],[CreateAt]) " +
                                     "output INSERTED.DrawId " +
                                     "VALUES (N'{2}', N'{3}', N'{4:yyyy-MM-ddTHH:mm:ss}')",
                                     Database.prefix, TblName, Quote(FileSourceName), Quote(TableName), CreateAt);
 
-            return Database.InsertAndGetId(x);
+            return Database.InsertAndGetId(sql);
         }
 
         public static DataTable Read(string @where, List<int> Limit)
         {
-            string x = string.Format("select * from [{0}{1}] {2} OFFSET {3} ROWS FETCH NEXT {4} ROWS ONLY",
+            string sql = string.Format("select * from [{0}{1}] {2} OFFSET {3} ROWS FETCH NEXT {4} ROWS ONLY",
                                     Database.prefix, TblName, @where, Limit[0], Limit[1]);
-            return Database.GetData(x);
+            return Database.GetData(sql);
         }
 
         public static DataTable Read(string @where)
         {
-            string x = "select * from [" + Database.prefix + TblName + "] " + @where;
-            return Database.GetData(x);
+            string sql = "select * from [" + Database.prefix + TblName + "] " + @where;
+            return Database.GetData(sql);
         }
 
         public string Update()
         {
-            string x = string.Format(CultureInfo.InvariantCulture, "update [{0}{1}] set " +
+            string sql = string.Format(CultureInfo.InvariantCulture, "update [{0}{1}] set " +
                                     "[FileSourceName] = N'{2}', " +
                                     "[TableName] = N'{3}', " +
                                     "[CreateAt] = N'{4:yyyy-MM-ddTHH:mm:ss}' where [DrawId] = {5}",
                                     Database.prefix, TblName, Quote(FileSourceName), Quote(TableName), CreateAt, DrawId);
-            return Database.ExecuteSql(x);
+            return Database.ExecuteSql(sql);
         }
 
         public string Delete()
         {
-            string x = string.Format("delete from [{0}{1}] where [DrawId] = {2}", Database.prefix, TblName, DrawId);
-            return Database.ExecuteSql(x);
+            string sql = string.Format("delete from [{0}{1}] where [DrawId] = {2}", Database.prefix, TblName, DrawId);
+            return Database.ExecuteSql(sql);
         }
 
         public static string Delete(int _id)
         {
-            string x = string.Format("delete from [{0}{1}] where [DrawId] = {2}", Database.prefix, TblName, _id);
-            return Database.ExecuteSql(x);
+            string sql = string.Format("delete from [{0}{1}] where [DrawId] = {2}", Database.prefix, TblName, _id);
+            return Database.ExecuteSql(sql);
         }
 
         public static string Delete(List<int> _id)
         {
-            string x = "delete from [" + Database.prefix + TblName + "] where [DrawId] in (" + string.Join(",", _id.ToArray()) + ")";
-            return Database.ExecuteSql(x);
+            string sql = "delete from [" + Database.prefix + TblName + "] where [DrawId] in (" + string.Join(",", _id.ToArray()) + ")";
+            return Database.ExecuteSql(sql);
         }
 
         public static string Delete(DrawData drawData)

@@ -83,9 +83,9 @@ namespace Wpf.Models
         /// </summary>
         public static DataTable GetDataFromTable(string tblName, List<int> Limit)
         {
-            string x = string.Format("select * from {0} order by Id ASC OFFSET {1} ROWS FETCH NEXT {2} ROWS ONLY",
+            string sql = string.Format("select * from {0} order by Id ASC OFFSET {1} ROWS FETCH NEXT {2} ROWS ONLY",
                                     QuoteIdentifier(tblName), Limit[0], Limit[1]);
-            return Database.GetData(x);
+            return Database.GetData(sql);
         }
 
         /// <summary>
@@ -105,8 +105,8 @@ namespace Wpf.Models
 
         public static DataTable ReadTable(int id)
         {
-            string x = string.Format("select * from {0}DrawData where DrawId = {1}", Database.prefix, id);
-            return Database.GetData(x);
+            string sql = string.Format("select * from {0}{1} where DrawId = {2}", Database.prefix, DrawData.TblName, id);
+            return Database.GetData(sql);
         }
     }
 }
