@@ -2553,7 +2553,7 @@ namespace Wpf.ViewModels.Dialog
                         {
                             // The parsed number is written, not the raw text, so whitespace or
                             // leading zeros the user typed never reach the SET list.
-                            setVal.Add(string.Format($"{QuoteName(ocdt[i].ColsName)}={l1}"));
+                            setVal.Add($"{QuoteName(ocdt[i].ColsName)}={l1}");
                         }
                         else
                         {
@@ -2614,11 +2614,11 @@ namespace Wpf.ViewModels.Dialog
                             // uses those designators.
                             if (val.Contains("AM") || val.Contains("PM"))
                             {
-                                datetimeVal = string.Format($"'{d2:yyyy-MM-dd hh:mm:ss tt}'");
+                                datetimeVal = $"'{d2:yyyy-MM-dd hh:mm:ss tt}'";
                             }
                             else
                             {
-                                datetimeVal = string.Format($"'{d2:yyyy-MM-dd HH:mm:ss}'");
+                                datetimeVal = $"'{d2:yyyy-MM-dd HH:mm:ss}'";
                             }
                         }
 
@@ -2643,7 +2643,7 @@ namespace Wpf.ViewModels.Dialog
                         int b2 = b == true ? 1 : 0;
                         if (valid)
                         {
-                            setVal.Add(string.Format($"{QuoteName(ocdt[i].ColsName)}={b2}"));
+                            setVal.Add($"{QuoteName(ocdt[i].ColsName)}={b2}");
                         }
                         else
                         {
@@ -2666,7 +2666,7 @@ namespace Wpf.ViewModels.Dialog
                         {
                             // decimal keeps the scale it was parsed with, so 1.50 is written with
                             // both decimals rather than as 1.5.
-                            setVal.Add(string.Format($"{QuoteName(ocdt[i].ColsName)}={d}"));
+                            setVal.Add($"{QuoteName(ocdt[i].ColsName)}={d}");
                         }
                         else
                         {
