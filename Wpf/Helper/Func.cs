@@ -424,62 +424,60 @@ namespace Wpf.Helper
 			}
 		}
 
-		private static string BuildStructureColumn(string o, DrawTable dta)
+		private static string BuildStructureColumn(string value, DrawTable column)
 		{
-			string i = o;
-
-			switch (dta.SqlType)
+			switch (column.SqlType)
 			{
 				case SQLType.@decimal:
-					i = string.IsNullOrEmpty(i) ? "0" : i.Replace(",", ".");
-					return decimal.TryParse(i, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal decimalValue) ? string.Format(CultureInfo.InvariantCulture, "{0}", decimalValue) : SqlLiteral(i);
+					value = string.IsNullOrEmpty(value) ? "0" : value.Replace(",", ".");
+					return decimal.TryParse(value, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal decimalValue) ? string.Format(CultureInfo.InvariantCulture, "{0}", decimalValue) : SqlLiteral(value);
 				case SQLType.bigint:
-					i = string.IsNullOrEmpty(i) ? "0" : i;
-					return long.TryParse(i, out long longValue) ? string.Format("{0}", longValue) : "0";
+					value = string.IsNullOrEmpty(value) ? "0" : value;
+					return long.TryParse(value, out long longValue) ? string.Format("{0}", longValue) : "0";
 				case SQLType.bit:
-					return bool.TryParse(i, out bool bitValue) ? (bitValue ? "1" : "0") : SqlLiteral(i);
+					return bool.TryParse(value, out bool bitValue) ? (bitValue ? "1" : "0") : SqlLiteral(value);
 				case SQLType.@float:
-					i = string.IsNullOrEmpty(i) ? "0" : i;
-					return double.TryParse(i, out double floatValue) ? string.Format(CultureInfo.InvariantCulture, "{0}", floatValue) : SqlLiteral(i);
+					value = string.IsNullOrEmpty(value) ? "0" : value;
+					return double.TryParse(value, out double floatValue) ? string.Format(CultureInfo.InvariantCulture, "{0}", floatValue) : SqlLiteral(value);
 				case SQLType.@int:
-					i = string.IsNullOrEmpty(i) ? "0" : i;
-					return int.TryParse(i, out int intValue) ? string.Format("{0}", intValue) : SqlLiteral(i);
+					value = string.IsNullOrEmpty(value) ? "0" : value;
+					return int.TryParse(value, out int intValue) ? string.Format("{0}", intValue) : SqlLiteral(value);
 				case SQLType.real:
-					i = string.IsNullOrEmpty(i) ? "0" : i;
-					return float.TryParse(i, out float realValue) ? string.Format(CultureInfo.InvariantCulture, "{0}", realValue) : SqlLiteral(i);
+					value = string.IsNullOrEmpty(value) ? "0" : value;
+					return float.TryParse(value, out float realValue) ? string.Format(CultureInfo.InvariantCulture, "{0}", realValue) : SqlLiteral(value);
 				case SQLType.date:
-					i = string.IsNullOrEmpty(i) ? DateTime.Now.ToString() : i;
-					return DateTime.TryParseExact(i.Replace("-", "/"), DateFormats, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime dateValue) ? string.Format("'{0}/{1}/{2}'", dateValue.Year, dateValue.Month, dateValue.Day) : "'" + i.Replace("'", "''") + "'";
+					value = string.IsNullOrEmpty(value) ? DateTime.Now.ToString() : value;
+					return DateTime.TryParseExact(value.Replace("-", "/"), DateFormats, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime dateValue) ? string.Format("'{0}/{1}/{2}'", dateValue.Year, dateValue.Month, dateValue.Day) : "'" + value.Replace("'", "''") + "'";
 				case SQLType.datetime:
-					i = string.IsNullOrEmpty(i) ? DateTime.Now.ToString() : i;
-					return DateTime.TryParse(i.Replace("-", "/"), out DateTime dateTimeValue) ? (i.Contains("AM") || i.Contains("PM")) ? string.Format(CultureInfo.InvariantCulture, "'{0:yyyy-MM-dd hh:mm:ss tt}'", dateTimeValue) : string.Format(CultureInfo.InvariantCulture, "'{0:yyyy-MM-dd HH:mm:ss}'", dateTimeValue) : "'" + i.Replace("'", "''") + "'";
+					value = string.IsNullOrEmpty(value) ? DateTime.Now.ToString() : value;
+					return DateTime.TryParse(value.Replace("-", "/"), out DateTime dateTimeValue) ? (value.Contains("AM") || value.Contains("PM")) ? string.Format(CultureInfo.InvariantCulture, "'{0:yyyy-MM-dd hh:mm:ss tt}'", dateTimeValue) : string.Format(CultureInfo.InvariantCulture, "'{0:yyyy-MM-dd HH:mm:ss}'", dateTimeValue) : "'" + value.Replace("'", "''") + "'";
 				case SQLType.smallint:
-					i = string.IsNullOrEmpty(i) ? "0" : i;
-					return short.TryParse(i, out short smallIntValue) ? string.Format("{0}", smallIntValue) : SqlLiteral(i);
+					value = string.IsNullOrEmpty(value) ? "0" : value;
+					return short.TryParse(value, out short smallIntValue) ? string.Format("{0}", smallIntValue) : SqlLiteral(value);
 				case SQLType.datetimeoffset:
-					i = string.IsNullOrEmpty(i) ? new DateTimeOffset(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second,  new TimeSpan(1, 0, 0)).ToString() : i;
+					value = string.IsNullOrEmpty(value) ? new DateTimeOffset(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second,  new TimeSpan(1, 0, 0)).ToString() : value;
 					DateTimeOffset dateTimeOffsetValue = new();
 					bool success = true;
 					try
 					{
-						dateTimeOffsetValue = DateTimeOffset.ParseExact(i.Replace("-", "/"), DateTimeOffsetFormats, CultureInfo.InvariantCulture.DateTimeFormat, DateTimeStyles.None);
+						dateTimeOffsetValue = DateTimeOffset.ParseExact(value.Replace("-", "/"), DateTimeOffsetFormats, CultureInfo.InvariantCulture.DateTimeFormat, DateTimeStyles.None);
 					}
 					catch
 					{
 						success = false;
 					}
-					return success ? string.Format(CultureInfo.InvariantCulture, "'{0:yyyy-MM-ddTHH:mm:sszzz}'", dateTimeOffsetValue) : "'" + i.Replace("'", "''") + "'";
+					return success ? string.Format(CultureInfo.InvariantCulture, "'{0:yyyy-MM-ddTHH:mm:sszzz}'", dateTimeOffsetValue) : "'" + value.Replace("'", "''") + "'";
 				case SQLType.time:
-					i = string.IsNullOrEmpty(i) ? new TimeSpan(DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second).ToString() : i;
-					return TimeSpan.TryParse(i, out TimeSpan timeValue) ? string.Format("'{0}'", timeValue) : "'" + i.Replace("'", "''") + "'";
+					value = string.IsNullOrEmpty(value) ? new TimeSpan(DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second).ToString() : value;
+					return TimeSpan.TryParse(value, out TimeSpan timeValue) ? string.Format("'{0}'", timeValue) : "'" + value.Replace("'", "''") + "'";
 				case SQLType.uniqueidentifier:
-					i = string.IsNullOrEmpty(i) ? Guid.NewGuid().ToString() : i;
-					return Guid.TryParse(i, out Guid guidValue) ? string.Format("'{0}'", guidValue) : SqlLiteral(i);
+					value = string.IsNullOrEmpty(value) ? Guid.NewGuid().ToString() : value;
+					return Guid.TryParse(value, out Guid guidValue) ? string.Format("'{0}'", guidValue) : SqlLiteral(value);
 				case SQLType.tinyint:
-					i = string.IsNullOrEmpty(i) ? "0" : i;
-					return byte.TryParse(i, out byte tinyIntValue) ? string.Format("{0}", tinyIntValue) : SqlLiteral(i);
+					value = string.IsNullOrEmpty(value) ? "0" : value;
+					return byte.TryParse(value, out byte tinyIntValue) ? string.Format("{0}", tinyIntValue) : SqlLiteral(value);
 				default:
-					return "N'" + i.Replace("'", "''") + "'";
+					return "N'" + value.Replace("'", "''") + "'";
 			}
 		}
 
@@ -623,68 +621,68 @@ namespace Wpf.Helper
 
 			for (int a = 0; a < line.Length; a++)
 			{
-				string b = string.Empty;
+				string literal = string.Empty;
 				string value = line[a];
 
 				switch (ListCols[a].SqlType)
 				{
 					case SQLType.@decimal:
 						value = string.IsNullOrEmpty(value) ? "0" : value.Replace(",", ".");
-						b = decimal.TryParse(value, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal decimalValue) ? string.Format(CultureInfo.InvariantCulture, "{0}", decimalValue) : SqlLiteral(value);
+						literal = decimal.TryParse(value, NumberStyles.Number, CultureInfo.InvariantCulture, out decimal decimalValue) ? string.Format(CultureInfo.InvariantCulture, "{0}", decimalValue) : SqlLiteral(value);
 						break;
 					case SQLType.bigint:
 						value = string.IsNullOrEmpty(value) ? "0" : value;
-						b = long.TryParse(value, out long longValue) ? string.Format("{0}", longValue) : "0";
+						literal = long.TryParse(value, out long longValue) ? string.Format("{0}", longValue) : "0";
 						break;
 					case SQLType.bit:
-						b = bool.TryParse(value, out bool bitValue) ? (bitValue ? "1" : "0") : SqlLiteral(value);
+						literal = bool.TryParse(value, out bool bitValue) ? (bitValue ? "1" : "0") : SqlLiteral(value);
 						break;
 					case SQLType.@float:
 						value = string.IsNullOrEmpty(value) ? "0" : value;
-						b = double.TryParse(value, out double floatValue) ? string.Format(CultureInfo.InvariantCulture, "{0}", floatValue) : SqlLiteral(value);
+						literal = double.TryParse(value, out double floatValue) ? string.Format(CultureInfo.InvariantCulture, "{0}", floatValue) : SqlLiteral(value);
 						break;
 					case SQLType.@int:
 						value = string.IsNullOrEmpty(value) ? "0" : value;
-						b = int.TryParse(value, out int intValue) ? string.Format("{0}", intValue) : SqlLiteral(value);
+						literal = int.TryParse(value, out int intValue) ? string.Format("{0}", intValue) : SqlLiteral(value);
 						break;
 					case SQLType.real:
 						value = string.IsNullOrEmpty(value) ? "0" : value;
-						b = float.TryParse(value, out float realValue) ? string.Format(CultureInfo.InvariantCulture, "{0}", realValue) : SqlLiteral(value);
+						literal = float.TryParse(value, out float realValue) ? string.Format(CultureInfo.InvariantCulture, "{0}", realValue) : SqlLiteral(value);
 						break;
 					case SQLType.date:
 						value = string.IsNullOrEmpty(value) ? DateTime.Now.ToString() : value;
-						b = DateTime.TryParse(value, out DateTime dateValue) ? string.Format(CultureInfo.InvariantCulture, "'{0:yyyy-MM-ddTHH:mm:ss}'", dateValue) : "'" + value.Replace("'", "''") + "'";
+						literal = DateTime.TryParse(value, out DateTime dateValue) ? string.Format(CultureInfo.InvariantCulture, "'{0:yyyy-MM-ddTHH:mm:ss}'", dateValue) : "'" + value.Replace("'", "''") + "'";
 						break;
 					case SQLType.datetime:
 						value = string.IsNullOrEmpty(value) ? DateTime.Now.ToString() : value;
-						b = DateTime.TryParse(value, out DateTime dateTimeValue) ? string.Format(CultureInfo.InvariantCulture, "'{0:yyyy-MM-ddTHH:mm:ss}'", dateTimeValue) : "'" + value.Replace("'", "''") + "'";
+						literal = DateTime.TryParse(value, out DateTime dateTimeValue) ? string.Format(CultureInfo.InvariantCulture, "'{0:yyyy-MM-ddTHH:mm:ss}'", dateTimeValue) : "'" + value.Replace("'", "''") + "'";
 						break;
 					case SQLType.smallint:
 						value = string.IsNullOrEmpty(value) ? "0" : value;
-						b = short.TryParse(value, out short smallIntValue) ? string.Format("{0}", smallIntValue) : SqlLiteral(value);
+						literal = short.TryParse(value, out short smallIntValue) ? string.Format("{0}", smallIntValue) : SqlLiteral(value);
 						break;
 					case SQLType.datetimeoffset:
 						value = string.IsNullOrEmpty(value) ? new DateTimeOffset(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second, new TimeSpan(1, 0, 0)).ToString() : value;
-						b = DateTimeOffset.TryParse(value, out DateTimeOffset dateTimeOffsetValue) ? string.Format(CultureInfo.InvariantCulture, "'{0:yyyy-MM-ddTHH:mm:sszzz}'", dateTimeOffsetValue) : "'" + value.Replace("'", "''") + "'";
+						literal = DateTimeOffset.TryParse(value, out DateTimeOffset dateTimeOffsetValue) ? string.Format(CultureInfo.InvariantCulture, "'{0:yyyy-MM-ddTHH:mm:sszzz}'", dateTimeOffsetValue) : "'" + value.Replace("'", "''") + "'";
 						break;
 					case SQLType.time:
 						value = string.IsNullOrEmpty(value) ? new TimeSpan(DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second).ToString() : value;
-						b = TimeSpan.TryParse(value, out TimeSpan timeValue) ? string.Format("'{0}'", timeValue) : "'" + value.Replace("'", "''") + "'";
+						literal = TimeSpan.TryParse(value, out TimeSpan timeValue) ? string.Format("'{0}'", timeValue) : "'" + value.Replace("'", "''") + "'";
 						break;
 					case SQLType.uniqueidentifier:
 						value = string.IsNullOrEmpty(value) ? Guid.NewGuid().ToString() : value;
-						b = Guid.TryParse(value, out Guid guidValue) ? string.Format("'{0}'", guidValue) : SqlLiteral(value);
+						literal = Guid.TryParse(value, out Guid guidValue) ? string.Format("'{0}'", guidValue) : SqlLiteral(value);
 						break;
 					case SQLType.tinyint:
 						value = string.IsNullOrEmpty(value) ? "0" : value;
-						b = byte.TryParse(value, out byte tinyIntValue) ? string.Format("{0}", tinyIntValue) : SqlLiteral(value);
+						literal = byte.TryParse(value, out byte tinyIntValue) ? string.Format("{0}", tinyIntValue) : SqlLiteral(value);
 						break;
 					default:
-						b = "N'" + value.Replace("'", "''") + "'";
+						literal = "N'" + value.Replace("'", "''") + "'";
 						break;
 				}
 
-				fields.Add(b);
+				fields.Add(literal);
 			}
 			return fields;
 		}
